@@ -1,0 +1,11 @@
+namespace WinFormsApp1;
+
+static class ApplicationConfiguration
+{
+  public static void Initialize()
+  {
+    Application.EnableVisualStyles();
+    Application.SetCompatibleTextRenderingDefault(false);
+    Application.SetHighDpiMode(HighDpiMode.SystemAware);
+  }
+}
