@@ -1,5 +1,4 @@
 using MathNet.Numerics.IntegralTransforms;
-using textoEntreRangos;
 
 namespace WinFormsApp1
 {

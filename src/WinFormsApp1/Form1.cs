@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Net.Http.Headers;
 using System.Net.Sockets;
-using System.Runtime.InteropServices.ObjectiveC;
 using MathNet.Numerics.LinearAlgebra.Factorization;
 using System.Text.Json;
 using System.Net.Http.Json;

@@ -89,7 +89,6 @@ partial class ImportLicenseKeyForm
         Controls.Add(lblDescription);
         Margin = new Padding(3, 2, 3, 2);
         MaximizeBox = false;
-        MdiChildrenMinimizedAnchorBottom = false;
         MinimizeBox = false;
         Name = "ImportLicenseKeyForm";
         ShowIcon = false;

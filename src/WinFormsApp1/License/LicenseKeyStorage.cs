@@ -78,7 +78,7 @@ namespace WinFormsApp1.License
 
             byte[] iv = new byte[aes.BlockSize / 8];
             // Throws if the file is shorter than one block; LoadLicense turns that into null.
-            ms.ReadExactly(iv, 0, iv.Length);
+            if (ms.Read(iv, 0, iv.Length) < iv.Length) throw new EndOfStreamException();
             aes.IV = iv;
 
             using ICryptoTransform decryptor = aes.CreateDecryptor(aes.Key, aes.IV);
@@ -98,7 +98,7 @@ namespace WinFormsApp1.License
             // Any program updates that call this function will generate the same key
             string machineId = MachineIdGenerator.GetMachineId();
 
-            return SHA256.HashData(Encoding.UTF8.GetBytes(machineId));
+            return SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(machineId));
         }
     }
 }

@@ -1,6 +1,8 @@
 using System.Configuration;
 using System.Security.Cryptography;
 using System.Text;
+using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Security;
 
 namespace WinFormsApp1.License
 {
@@ -21,7 +23,7 @@ namespace WinFormsApp1.License
                 byte[] publicKeyBytes = Convert.FromBase64String(publicKey);
 
                 // The split limit of 2 lets the payload itself contain commas.
-                string[] parts = licenseKeyPayload.Split(",", 2);
+                string[] parts = licenseKeyPayload.Split(new[] { ',' }, 2);
                 // A key without a comma fails on parts[1], and any parse error returns false
                 // through the catch.
                 byte[] signature = Convert.FromBase64String(parts[0]);
@@ -38,7 +40,7 @@ namespace WinFormsApp1.License
         public static string ExtractPayload(string key)
         {
             string licenseKey = Encoding.UTF8.GetString(Convert.FromBase64String(key));
-            string[] parts = licenseKey.Split(",", 2);
+            string[] parts = licenseKey.Split(new[] { ',' }, 2);
 
             return parts[1] ?? "";
         }
@@ -49,7 +51,7 @@ namespace WinFormsApp1.License
 
             using RSA rsa = RSA.Create();
             // The configured public key must be Base64 DER SubjectPublicKeyInfo.
-            rsa.ImportSubjectPublicKeyInfo(publicKeyBytes, out _);
+            rsa.ImportParameters(DotNetUtilities.ToRSAParameters((RsaKeyParameters)PublicKeyFactory.CreateKey(publicKeyBytes)));
 
             return rsa.VerifyData(data, signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         }

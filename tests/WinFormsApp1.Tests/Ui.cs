@@ -1,0 +1,93 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WinFormsApp1.Tests
+{
+    /// <summary>
+    /// One STA thread with its own message loop, on which a test builds and drives the program's
+    /// forms as a user would, and answers the modal dialogs the program opens (under Mono these are
+    /// managed forms in Application.OpenForms).
+    /// </summary>
+    sealed class Ui : IDisposable
+    {
+        static Ui()
+        {
+            // The program keeps its licence file under the user's application-data folder: the
+            // tests keep theirs in a folder of their own.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "firmate-tests-" + Guid.NewGuid()));
+        }
+
+        public static string LicenseFile => Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dalreBex Software", "license.dat");
+
+        static Thread thread;
+        static Control marshal;
+
+        /// <summary>
+        /// Under Mono a second message loop in one process does not end on ExitThread, so the
+        /// tests share one loop; a new one starts only when the program itself ended the last.
+        /// </summary>
+        public Ui()
+        {
+            if (thread?.IsAlive == true) return;
+            using var ready = new ManualResetEventSlim();
+            thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+        }
+
+        public T Do<T>(Func<T> work) => (T)marshal.Invoke(work);
+
+        public void Do(Action work) => marshal.Invoke(work);
+
+        /// <summary>Starts work that opens a modal dialog, without waiting for it.</summary>
+        public void Post(Action work) => marshal.BeginInvoke(work);
+
+        /// <summary>Whether the program ended the message loop within the time.</summary>
+        public bool Ended(int milliseconds) => thread.Join(milliseconds);
+
+        /// <summary>Waits for a form of the given kind to open on the UI thread.</summary>
+        public Form WaitForForm(Func<Form, bool> match, int milliseconds = 30000)
+        {
+            var until = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            while (DateTime.UtcNow < until)
+            {
+                var form = Do(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f)));
+                if (form != null) return form;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("No such form opened.");
+        }
+
+        /// <summary>Waits for a message box, returns its text and presses its first button.</summary>
+        public string AnswerMessageBox()
+        {
+            var box = WaitForForm(f => f.GetType().Name == "MessageBoxForm");
+            var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            Do(() => box.Controls.OfType<Button>().First().PerformClick());
+            return text;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control =>
+            (T)parent.Controls.Find(name, true).Single();
+
+        public void Dispose()
+        {
+            if (thread.IsAlive)
+                Do(() =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                });
+        }
+    }
+}
