@@ -78,6 +78,37 @@ namespace WinFormsApp1.Tests
             return text;
         }
 
+        /// <summary>
+        /// Waits for an open or save dialog, types the path into its file-name box and presses
+        /// its Open or Save button; with no path it presses Cancel.
+        /// </summary>
+        public void AnswerFileDialog(string path)
+        {
+            var dialog = WaitForForm(f => f.GetType().Name == "DialogForm");
+            Do(() =>
+            {
+                var buttons = dialog.Controls.OfType<Button>().Where(b => b.Visible).ToList();
+                if (path == null)
+                {
+                    buttons.Single(b => b.Text == "Cancel").PerformClick();
+                    return;
+                }
+                dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                buttons.Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>Waits until the condition, read on the UI thread, holds.</summary>
+        public void Until(Func<bool> condition, int milliseconds = 30000)
+        {
+            var until = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            while (!Do(condition))
+            {
+                if (DateTime.UtcNow > until) throw new TimeoutException("The condition did not come true.");
+                Thread.Sleep(50);
+            }
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control =>
             (T)parent.Controls.Find(name, true).Single();
 
