@@ -51,7 +51,8 @@ static public class MauiProgram
                                    Microsoft.Maui.Storage.Preferences.Default);
         
         // Registra servicios
-        builder.Services.AddSingleton<ISettingService, SettingsService>();
+        builder.Services.AddSingleton<SettingsService>();
+        builder.Services.AddSingleton<ISettingService>(services => services.GetRequiredService<SettingsService>());
         builder.Services.AddSingleton<IFirProcessingService, FirProcessingService>();
         builder.Services.AddSingleton<ILicenseValidationService, LicenseValidationService>();
         builder.Services.AddSingleton<ILicenseService, LicenseService>();

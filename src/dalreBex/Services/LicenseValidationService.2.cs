@@ -17,12 +17,4 @@ namespace dalreBex.Services
         public DateTime ExpirationDate { get; set; }
         public bool IsValid { get; set; }
     }
-
-    /// <summary>
-    /// Servicio para validar licencias online con la API
-    /// </summary>
-    public interface ILicenseValidationService
-    {
-        Task<bool> ValidateLicenseAsync(string licenseKey, string machineId);
-    }
 }

@@ -53,6 +53,27 @@ namespace dalreBex.ViewModels
         private Respuesta _respuesta;
         private ILicenseService _licenseService;
 
+        public MainViewModel(IFirProcessingService firProcessingService, ILicenseService licenseService)
+        {
+            _firProcessingService = firProcessingService;
+            _licenseService = licenseService;
+            _respuesta = new Respuesta();
+
+            WindowTypes = new ObservableCollection<string> { "Rectangular", "Hamming", "Blackman", "Kaiser" };
+            TFFileFormats = new ObservableCollection<string> { "SMAART ASCII" };
+            SampleRates = new ObservableCollection<double> { 44100, 48000, 88200, 96000 };
+
+            SelectedWindow = "Hamming";
+            SelectedTFFileFormat = "SMAART ASCII";
+            SampleRate = 48000;
+            Taps = 512;
+            // Los mismos límites de corrección que el programa de escritorio
+            NMaxMag = 10;
+            NMinMag = -12;
+            NMaxPhase = 180;
+            NMinFase = -180;
+        }
+
         public int Taps
         {
             get => _taps;
