@@ -23,12 +23,9 @@ namespace Microsoft.Maui
             Attach(new DeviceApplicationHandler(), application, context);
 
             var window = application.CreateWindow(new ActivationState(context));
-            Attach(new DeviceWindowHandler(), window, context);
             if (window.Content is Shell shell)
-            {
                 shell.Navigated += (_, e) => Console.WriteLine($"[device] showing {e.Current.Location}");
-                Console.WriteLine($"[device] showing {shell.CurrentState.Location}");
-            }
+            Attach(new DeviceWindowHandler(), window, context);
         }
 
         static void Attach(IElementHandler handler, IElement element, IMauiContext context)
@@ -58,11 +55,34 @@ namespace Microsoft.Maui
             }
         }
 
+        /// <summary>
+        /// A page's native view. For a Shell it also does what iOS's shell renderer does: whenever
+        /// the Shell's state changes it creates the page of the current content and shows it.
+        /// </summary>
         sealed class DevicePageHandler : ViewHandler<IView, object>
         {
             public DevicePageHandler() : base(ViewMapper) { }
 
             protected override object CreatePlatformView() => new object();
+
+            protected override void ConnectHandler(object platformView)
+            {
+                base.ConnectHandler(platformView);
+                if (VirtualView is not Shell shell)
+                    return;
+                shell.PropertyChanged += (_, e) =>
+                {
+                    if (e.PropertyName == nameof(Shell.CurrentState)) ShowCurrentPage(shell);
+                };
+                ShowCurrentPage(shell);
+            }
+
+            void ShowCurrentPage(Shell shell)
+            {
+                if (shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content &&
+                    content.GetOrCreateContent() is { Handler: null } page)
+                    Attach(new DevicePageHandler(), page, MauiContext!);
+            }
         }
 
         /// <summary>The app's services, with the device's alert dialog under the key MAUI asks for.</summary>

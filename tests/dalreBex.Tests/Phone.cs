@@ -39,9 +39,11 @@ namespace dalreBex.Tests
 
         public static T Resolve<T>() where T : notnull => OnMain(() => (T)Services.GetService(typeof(T))!);
 
-        public static T OnMain<T>(Func<T> work) => Wait(Application.Current!.Dispatcher.DispatchAsync(work));
+        /// <summary>Runs the work on the app's main thread (at once when already there).</summary>
+        public static T OnMain<T>(Func<T> work) =>
+            Application.Current!.Dispatcher.IsDispatchRequired ? Wait(Application.Current.Dispatcher.DispatchAsync(work)) : work();
 
-        public static void OnMain(Action work) => Wait(Application.Current!.Dispatcher.DispatchAsync(work));
+        public static void OnMain(Action work) => OnMain(() => { work(); return 0; });
 
         public static T Wait<T>(Task<T> task) => task.WaitAsync(TimeSpan.FromSeconds(60)).GetAwaiter().GetResult();
 

@@ -34,6 +34,12 @@ namespace dalreBex.ViewModels
         private string _selectedTFFileFormat;
         [ObservableProperty]
         private string _selectedWindow;
+        [ObservableProperty]
+        private string? _mag;
+        [ObservableProperty]
+        private string? _phase;
+        [ObservableProperty]
+        private string? _freq;
 
         private string _lowerCutoffFrequency;
         private string _upperCutoffFrequency;
