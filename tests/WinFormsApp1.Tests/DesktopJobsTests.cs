@@ -40,15 +40,19 @@ namespace WinFormsApp1.Tests
             return path;
         }
 
-        /// <summary>Picks the format, presses Import TF and answers the dialogs it opens.</summary>
-        void Import(int format, string path)
+        /// <summary>
+        /// Picks the format, presses Import TF and answers the dialogs it opens, the last one a
+        /// message starting with the given text where one is expected.
+        /// </summary>
+        void Import(int format, string path, string message = null)
         {
             var combo = Get<ComboBox>("comboBoxSoftwareEntrada");
             ui.Do(() => combo.SelectedIndex = format);
             ui.Post(() => Get<Button>("button34").PerformClick());
             if (format == 1) Assert.Equal("vamos al rew", ui.AnswerMessageBox());
             if (format <= 1) ui.AnswerFileDialog(path);
-            ui.Until(() => !Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.GetType().Name != "MessageBoxForm"));
+            if (message != null) Assert.StartsWith(message, ui.AnswerMessageBox());
+            ui.Settle();
         }
 
         static void AssertPoints(List<FreqMagPhase> points, params double[] expected)
@@ -86,10 +90,8 @@ namespace WinFormsApp1.Tests
             Import(2, null);
             Assert.Same(before, Measurement);
 
-            var bad = File("bad.txt", "h1", "h2", "100\t3.5\t45\t1", "200\tloud\t10\t1");
-            Import(0, bad);
-            Assert.StartsWith("Error al leer el archivo", ui.AnswerMessageBox());
-            ui.Until(() => Measurement.Count == 0);
+            Import(0, File("bad.txt", "h1", "h2", "100\t3.5\t45\t1", "200\tloud\t10\t1"), "Error al leer el archivo");
+            Assert.Empty(Measurement);
 
             Import(0, File("good.txt", "h1", "h2", "100\t1\t2\t1"));
             Assert.Single(Measurement);
@@ -175,7 +177,7 @@ namespace WinFormsApp1.Tests
             var path = Path.Combine(dir, $"fir-{window}-{type}.txt");
             ui.Post(() => Get<Button>("button3").PerformClick());
             ui.AnswerFileDialog(path);
-            ui.Until(() => !Application.OpenForms.Cast<Form>().Any(f => f.Modal));
+            ui.Settle();
             return System.IO.File.ReadAllLines(path).Select(l => double.Parse(l, CultureInfo.InvariantCulture)).ToArray();
         }
 

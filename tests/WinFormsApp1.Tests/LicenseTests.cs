@@ -57,6 +57,7 @@ namespace WinFormsApp1.Tests
             ui.Post(() => { form = new Form1(); form.Show(); });
 
             Assert.Equal("Your key is invalid.", ui.AnswerMessageBox());
+            ui.Settle();
             Assert.False(ui.Do(() => form.Enabled || Application.OpenForms.OfType<ImportLicenseKeyForm>().Any()));
         }
 

@@ -109,6 +109,13 @@ namespace WinFormsApp1.Tests
             }
         }
 
+        /// <summary>
+        /// Waits until the UI thread is out of every modal loop, so the handler that opened a
+        /// dialog has finished (a closed dialog leaves OpenForms before its loop returns).
+        /// </summary>
+        public void Settle() =>
+            Until(() => !new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "ShowDialog"));
+
         public static T Find<T>(Control parent, string name) where T : Control =>
             (T)parent.Controls.Find(name, true).Single();
 

@@ -47,7 +47,7 @@ namespace dalreBex.Tests
         static Respuesta Measurement(MainViewModel viewModel) =>
             (Respuesta)typeof(MainViewModel).GetField("_respuesta", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(viewModel)!;
 
-        static (MainPage Page, MainViewModel ViewModel) Main()
+        static (MainPage Page, MainViewModel ViewModel) NewMainPage()
         {
             var page = Phone.Resolve<MainPage>();
             return (page, (MainViewModel)page.BindingContext);
@@ -118,7 +118,7 @@ namespace dalreBex.Tests
         [Fact]
         public void Import_TF_reads_a_tab_separated_file_into_the_chart_data_and_the_measurement()
         {
-            var (page, viewModel) = Main();
+            var (page, viewModel) = NewMainPage();
             var before = Measurement(viewModel).Medicion;
 
             Import(page, null);
@@ -138,7 +138,7 @@ namespace dalreBex.Tests
         [Fact]
         public void The_chart_draws_its_points_through_its_handler_and_redraws_on_a_mapped_change()
         {
-            var (page, viewModel) = Main();
+            var (page, viewModel) = NewMainPage();
             var chart = Find<FrequencyResponseView>(page);
             var canvas = Phone.OnMain(() =>
             {
@@ -167,7 +167,7 @@ namespace dalreBex.Tests
         [Fact]
         public void The_main_page_settings_reach_the_view_model()
         {
-            var (page, viewModel) = Main();
+            var (page, viewModel) = NewMainPage();
             var taps = Find<NumericUpDown>(page, n => n.ForceEvenNumbers);
             var tapsEntry = Find<Entry>(page, e => e.Parent?.Parent == taps);
             void Type(Entry entry, string text) => Phone.OnMain(() => { entry.Text = text; entry.SendCompleted(); });
@@ -217,7 +217,7 @@ namespace dalreBex.Tests
         public void Export_FIR_saves_the_windowed_inverse_of_the_measurement()
         {
             const int N = 64;
-            var (page, viewModel) = Main();
+            var (page, viewModel) = NewMainPage();
             Phone.OnMain(() => viewModel.Taps = N);
             Import(page, Phone.File("flat.txt", "h1", "h2", "10\t20\t30\t1", "24000\t20\t30\t1"));
             Until(() => viewModel.FrequencyResponseData != null);
@@ -302,14 +302,14 @@ namespace dalreBex.Tests
             Find<Label>(about, l => l.Text == "Generador FIR");
             Find<Label>(about, l => l.Text == "Aplicación para el diseño de filtros FIR");
 
-            Click(Main().Page, "Ixvolix Research");
+            Click(NewMainPage().Page, "Ixvolix Research");
             Assert.StartsWith("[device] opening https://", Phone.WaitFor("[device] opening"));
         }
 
         [Fact]
         public void The_FIR_processing_service_reaches_the_main_view_model_and_computes()
         {
-            var service = (IFirProcessingService)typeof(MainViewModel).GetField("_firProcessingService", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main().ViewModel)!;
+            var service = (IFirProcessingService)typeof(MainViewModel).GetField("_firProcessingService", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(NewMainPage().ViewModel)!;
             Assert.IsType<FirProcessingService>(service);
 
             var target = new Respuesta();
