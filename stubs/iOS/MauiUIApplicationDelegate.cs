@@ -48,11 +48,8 @@ namespace Microsoft.Maui
 
             protected override object CreatePlatformElement() => new object();
 
-            static void MapPage(IWindowHandler handler, IWindow window)
-            {
-                if (window.Content is { Handler: null } page)
-                    Attach(new DevicePageHandler(), page, handler.MauiContext!);
-            }
+            static void MapPage(IWindowHandler handler, IWindow window) =>
+                DevicePageHandler.Show(window.Content, handler.MauiContext!);
         }
 
         /// <summary>
@@ -79,9 +76,15 @@ namespace Microsoft.Maui
 
             void ShowCurrentPage(Shell shell)
             {
-                if (shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content &&
-                    content.GetOrCreateContent() is { Handler: null } page)
-                    Attach(new DevicePageHandler(), page, MauiContext!);
+                if (shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
+                    Show(content.GetOrCreateContent(), MauiContext!);
+            }
+
+            /// <summary>Gives a page its native view, unless it has one.</summary>
+            public static void Show(IView? page, IMauiContext context)
+            {
+                if (page is { Handler: null })
+                    Attach(new DevicePageHandler(), page, context);
             }
         }
 

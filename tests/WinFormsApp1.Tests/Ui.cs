@@ -57,16 +57,11 @@ namespace WinFormsApp1.Tests
         public bool Ended(int milliseconds) => thread.Join(milliseconds);
 
         /// <summary>Waits for a form of the given kind to open on the UI thread.</summary>
-        public Form WaitForForm(Func<Form, bool> match, int milliseconds = 30000)
+        public Form WaitForForm(Func<Form, bool> match)
         {
-            var until = DateTime.UtcNow.AddMilliseconds(milliseconds);
-            while (DateTime.UtcNow < until)
-            {
-                var form = Do(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f)));
-                if (form != null) return form;
-                Thread.Sleep(50);
-            }
-            throw new TimeoutException("No such form opened.");
+            Form form = null;
+            Until(() => (form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f))) != null);
+            return form;
         }
 
         /// <summary>Waits for a message box, returns its text and presses its first button.</summary>
@@ -99,9 +94,9 @@ namespace WinFormsApp1.Tests
         }
 
         /// <summary>Waits until the condition, read on the UI thread, holds.</summary>
-        public void Until(Func<bool> condition, int milliseconds = 30000)
+        public void Until(Func<bool> condition)
         {
-            var until = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            var until = DateTime.UtcNow.AddSeconds(30);
             while (!Do(condition))
             {
                 if (DateTime.UtcNow > until) throw new TimeoutException("The condition did not come true.");
