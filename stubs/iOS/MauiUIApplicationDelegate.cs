@@ -24,7 +24,11 @@ namespace Microsoft.Maui
 
             var window = application.CreateWindow(new ActivationState(context));
             if (window.Content is Shell shell)
-                shell.Navigated += (_, e) => Console.WriteLine($"[device] showing {e.Current.Location}");
+                shell.Navigated += (_, e) =>
+                {
+                    // A navigation redirected inside the event is outdated: only the page on screen is shown.
+                    if (e.Current.Location == shell.CurrentState.Location) Console.WriteLine($"[device] showing {e.Current.Location}");
+                };
             Attach(new DeviceWindowHandler(), window, context);
         }
 

@@ -55,6 +55,9 @@ namespace dalreBex.Tests
         /// <summary>Waits for the next printed line that holds the text, passing over those before it.</summary>
         public static string WaitFor(string text) => output.Next(text);
 
+        /// <summary>The last line printed so far that holds the text.</summary>
+        public static string? LastPrinted(string text) => output.Last(text);
+
         /// <summary>Passes over everything printed so far.</summary>
         public static void Skip() => output.SkipAll();
 
@@ -104,6 +107,11 @@ namespace dalreBex.Tests
                             throw new TimeoutException($"Nothing printed with \"{text}\".");
                     }
                 }
+            }
+
+            public string? Last(string text)
+            {
+                lock (lines) return lines.LastOrDefault(l => l.Contains(text));
             }
 
             public void SkipAll()

@@ -67,6 +67,7 @@ namespace dalreBex.Tests
 
             Assert.Contains("licencia válida", Phone.WaitFor("[toast]"));
             Until(() => Shell.Current.CurrentState.Location.OriginalString == "//LicensePage" && Shell.Current.CurrentPage is LicensePage);
+            Assert.Equal("[device] showing //LicensePage", Phone.LastPrinted("[device] showing"));
         }
 
         [Fact]
