@@ -236,7 +236,7 @@ namespace WinFormsApp1
                 {
                     // The Hann weight is 1 at the centre and 0 at ±N. It scales the dB value, so
                     // the boost fades to 0 dB (gain 1) at the band edges.
-                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
                     // The dB value is converted to linear gain. For example, +6 dB at the centre
                     // gives 10^(6/20) ≈ 1.995, and halfway to the edge (weight 0.5) it gives +3 dB
                     // ≈ 1.413.
@@ -245,7 +245,7 @@ namespace WinFormsApp1
                     // when numM is even. For example, a 90° setting is 90° at the centre and 0° at
                     // the edges.
                     double fase = faseEnGrados_x *
-                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
             }
@@ -265,10 +265,10 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHann / 20.0);
                     double fase = faseEnGrados_x *
-                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
             }
@@ -288,10 +288,10 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHann / 20.0);
                     double fase = faseEnGrados_x *
-                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
             }
@@ -311,10 +311,10 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHann / 20.0);
                     double fase = faseEnGrados_x *
-                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
             }
@@ -334,10 +334,10 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHann = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHann / 20.0);
                     double fase = faseEnGrados_x *
-                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                        Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
             }
@@ -357,22 +357,22 @@ namespace WinFormsApp1
             }
             //
             // Completar la otra mitad con el conjugado:
-            // espectroCompleto[fftSizeMedio + i] = conj( espectroCompleto[fftSizeMedio - i] )
+            // espectroCompleto[p - i] = conj( espectroCompleto[i] )
             //
             for (int i = 1; i < p / 2; i++)
             {
                 // The upper half is the complex conjugate of the mirrored lower half. This
                 // Hermitian symmetry makes the inverse transform real apart from rounding. With p
                 // = 512, bin 257 takes conj(bin 255) and bin 511 takes conj(bin 1).
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
                 // Conjugado
                 espectroCompleto[indexDestino] = System.Numerics.Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
             //
             // Finalmente, la frecuencia de Nyquist (fftSizeMedio) se deja en 1+0i
             //
-            espectroCompleto[256] = new System.Numerics.Complex(1.0, 0.0);
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new System.Numerics.Complex(1.0, 0.0);
 
 
             // -------------------------------------------------
@@ -446,7 +446,7 @@ namespace WinFormsApp1
                     // The phase sign is negated relative to
                     // GeneraModificacionDe5MagnitudesY5Fases, so the same control value produces
                     // the opposite phase shift.
-                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
                         
                     espectroComplex[j] = getComplexDesdeMagFase(windowHann, fase);
                 }
@@ -461,7 +461,7 @@ namespace WinFormsApp1
             { 
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
 
                     espectroComplex[j] = getComplexDesdeMagFase(windowHann, fase);
                 }
@@ -476,7 +476,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
 
                     espectroComplex[j] = getComplexDesdeMagFase(windowHann, fase);
                 }
@@ -491,7 +491,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
 
                     espectroComplex[j] = getComplexDesdeMagFase(windowHann, fase);
                 }
@@ -506,7 +506,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM);
+                    fase = -faseEnGrados_x * Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM));
 
                     espectroComplex[j] = getComplexDesdeMagFase(windowHann, fase);
                 }
@@ -526,13 +526,13 @@ namespace WinFormsApp1
             // Completar la mitad (257..511) con el conjugado
             for (int i = 1; i < p / 2; i++)
             {
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
                 // Conjugado
                 espectroCompleto[indexDestino] = System.Numerics.Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
-            // En k=256 (Nyquist) lo dejamos 1+0i
-            espectroCompleto[256] = new System.Numerics.Complex(1.0, 0.0);
+            // En k=p/2 (Nyquist) lo dejamos 1+0i
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new System.Numerics.Complex(1.0, 0.0);
 
             // -------------------------------------------------
             // IDFT "naive" de todo el espectro p-largo
@@ -595,7 +595,7 @@ namespace WinFormsApp1
                 {
                     // The window reaches 0 at ±N, so the gain there is exactly 1. For example, -12
                     // dB at the centre becomes 10^(-12/20) ≈ 0.251.
-                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
 
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHannCenter  / 20.0);
 
@@ -612,7 +612,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
 
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHannCenter / 20.0);
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, 0);
@@ -627,7 +627,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
 
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHannCenter / 20.0);
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, 0);
@@ -642,7 +642,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
 
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHannCenter / 20.0);
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, 0);
@@ -657,7 +657,7 @@ namespace WinFormsApp1
             {
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
-                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numeroDeElementosADiferenciarEnTotal_N));
+                    double windowHannCenter = 0.5 * (1 + Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numeroDeElementosADiferenciarEnTotal_N)));
 
                     double magnitud = Math.Pow(10, magnitudEnDB_x * windowHannCenter / 20.0);
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, 0);
@@ -674,14 +674,14 @@ namespace WinFormsApp1
 
             for (int i = 1; i < p / 2; i++)
             {
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
 
                 espectroCompleto[indexDestino] = System.Numerics.Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
 
             // Nyquist is forced to unity gain regardless of any band that reached it.
-            espectroCompleto[256] = new System.Numerics.Complex(1.0, 0.0);
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new System.Numerics.Complex(1.0, 0.0);
 
             // -------------------------------------------------
             // IDFT naive
@@ -752,7 +752,7 @@ namespace WinFormsApp1
                     // The phase is negated and tapered by cos(π·d/numM). For example, with numM =
                     // 10 and a 60° setting, offset 0 gives -60°, offset 3 gives about -35.3°, and
                     // offset 5 gives 0°.
-                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM));
+                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM)));
 
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
@@ -770,7 +770,7 @@ namespace WinFormsApp1
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
                     double magnitud = 1;
-                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM));
+                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM)));
 
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
@@ -788,7 +788,7 @@ namespace WinFormsApp1
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
                     double magnitud = 1;
-                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM));
+                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM)));
 
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
@@ -806,7 +806,7 @@ namespace WinFormsApp1
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
                     double magnitud = 1;
-                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM));
+                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM)));
 
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
@@ -824,7 +824,7 @@ namespace WinFormsApp1
                 if ((j >= 0) && (j < fftSizeMedio))
                 {
                     double magnitud = 1;
-                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM));
+                    double fase = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM)));
 
                     espectroComplex[j] = getComplexDesdeMagFase(magnitud, fase);
                 }
@@ -841,12 +841,12 @@ namespace WinFormsApp1
 
             for (int i = 1; i < p / 2; i++)
             {
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
                 espectroCompleto[indexDestino] = Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
             // Nyquist is kept real so the impulse stays real after the mirror step.
-            espectroCompleto[256] = new System.Numerics.Complex(1.0, 0.0);
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new System.Numerics.Complex(1.0, 0.0);
 
             // ----------------------------------------------------
             // IDFT naive de todo el espectro p-largo
@@ -878,7 +878,7 @@ namespace WinFormsApp1
         private void ModificadorDeTodasLasFases()
         {
 
-            // The comment's 512 matches the hard-coded 256 half size and Nyquist index below.
+            // The comment's 512 matches the hard-coded 256 half size below.
             int numeroDeTaps = numeroDeTapsGlobal;  // p, por ejemplo 512
             int fftSizeMedio = 256;
             double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
@@ -923,7 +923,7 @@ namespace WinFormsApp1
                         // The magnitude stays 1, so only the phase changes inside the 1000–5000 Hz
                         // span.
                         double windowHannCenter = 1;
-                        double fase2 = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / numM));
+                        double fase2 = -faseEnGrados_x * (Math.Cos(Math.PI * (j - indiceCentralFrecuencia_x) / Math.Max(1, numM)));
 
                         espectroComplex[j] = getComplexDesdeMagFase(windowHannCenter, fase2);
                     }
@@ -942,12 +942,12 @@ namespace WinFormsApp1
 
             for (int i = 1; i < p / 2; i++)
             {
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
                 espectroCompleto[indexDestino] = System.Numerics.Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
             // Nyquist is forced to real unity, as in the other variants.
-            espectroCompleto[256] = new System.Numerics.Complex(1.0, 0.0);
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new System.Numerics.Complex(1.0, 0.0);
 
             // -------------------------------------------------
             // IDFT naive
@@ -1028,12 +1028,12 @@ namespace WinFormsApp1
 
             for (int i = 1; i < p / 2; i++)
             {
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
                 espectroCompleto[indexDestino] = Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
             // Nyquist is set to real unity so the mirrored spectrum gives a real impulse.
-            espectroCompleto[256] = new Complex(1.0, 0.0);
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new Complex(1.0, 0.0);
 
             // -------------------------------------------------
             // IDFT naive
@@ -1110,12 +1110,12 @@ namespace WinFormsApp1
 
             for (int i = 1; i < p / 2; i++)
             {
-                int indexDestino = i + fftSizeMedio;
-                int indexOrigen = fftSizeMedio - i;
+                int indexDestino = p - i;
+                int indexOrigen = i;
                 espectroCompleto[indexDestino] = Complex.Conjugate(espectroCompleto[indexOrigen]);
             }
             // Nyquist is real unity, which keeps the inverse transform real.
-            espectroCompleto[256] = new Complex(1.0, 0.0);
+            espectroCompleto[p / 2] = espectroCompleto[p - p / 2] = new Complex(1.0, 0.0);
 
             // -------------------------------------------------
             // IDFT naive

@@ -12,8 +12,8 @@ namespace WinFormsApp1
         {
             //TEST
             int tamano = numeroDeTapsGlobal;
-            // The hard-coded bins go up to 235 and the mirror point is fixed at 256, independent
-            // of tamano. Changing this count does not move those indices.
+            // The hard-coded bins go up to 235, independent of tamano; the mirror point is
+            // tamano / 2.
             int totalDatos = 256;
             double fs = LaFrecueciaDeSampleo; 
             Complex[] dataComplex = new Complex[totalDatos];
@@ -280,14 +280,13 @@ namespace WinFormsApp1
             // Bin 0 is never written and stays zero, so the spectrum has no DC term.
             for (int k = 1; k < tamano / 2; k++)
             {
-                // Mirrors bins 1..255 as complex conjugates above bin 256 so the inverse transform
-                // comes out real. The highest index written is tamano/2 - 1 + 256, so tamano must
-                // be at least 512 or this throws. Bin 256 is not covered here and is set to 1 on
-                // its own below.
-                data[k + totalDatos] = Complex.Conjugate(data[totalDatos - k]);
+                // Mirrors bins 1..tamano/2-1 as complex conjugates above bin tamano/2 so the
+                // inverse transform comes out real. Bin tamano/2 (and its partner for an odd
+                // tamano) is not covered here and is set to 1 on its own below.
+                data[tamano - k] = Complex.Conjugate(data[k]);
             }
             //LA RESPUESTA EN EL CENTRO
-            data[256] = 1;
+            data[tamano / 2] = data[tamano - tamano / 2] = 1;
 
             // Aplicar la iFFT para obtener la respuesta al impulso
             Complex[] ifftResult = NaiveIDFT(data, tamano);
@@ -313,7 +312,8 @@ namespace WinFormsApp1
         private void pruebaGPT1()
         {
             int totalTaps = numeroDeTapsGlobal;
-            // This fixed 256 is both the count of designed bins and the conjugate mirror point.
+            // This fixed 256 is the count of designed bins; the conjugate mirror point is
+            // totalTaps / 2.
             int zeroPad = 256;        // tu relleno fijo
             double fs = LaFrecueciaDeSampleo;
 
@@ -345,18 +345,18 @@ namespace WinFormsApp1
             // copiar a espectro efectivo
             Complex[] effective = new Complex[totalTaps];
 
-            // Copying 256 bins into effective and then mirroring up to index 255 + totalTaps/2
-            // requires totalTaps of at least 512. Anything shorter throws IndexOutOfRange.
+            // Copying 256 bins into effective requires totalTaps of at least 256. Anything
+            // shorter throws IndexOutOfRange.
             for (int k = 0; k < zeroPad; k++)
                 effective[k] = respuesta[k];
 
             // simetría conjugada
             for (int k = 1; k < totalTaps / 2; k++)
-                effective[k + zeroPad] =
-                    Complex.Conjugate(effective[zeroPad - k]);
+                effective[totalTaps - k] =
+                    Complex.Conjugate(effective[k]);
 
-            // Nyquist
-            effective[zeroPad] = new Complex(1, 0);
+            // Nyquist (y su pareja con totalTaps impar)
+            effective[totalTaps / 2] = effective[totalTaps - totalTaps / 2] = new Complex(1, 0);
 
             // --------------------------------------------------
             // IDFT
@@ -463,7 +463,7 @@ namespace WinFormsApp1
                 int graphWidth = pictureBoxRespuestas.Width - leftMargin - rightMargin;
                 int graphHeight = pictureBoxRespuestas.Height - topMargin - bottomMargin;
 
-                Pen axisPen = new Pen(Color.White, 1);
+                using Pen axisPen = new Pen(Color.White, 1);
 
                 // Eje Y (vertical)
                 g.DrawLine(axisPen, leftMargin, topMargin, leftMargin, pictureBoxRespuestas.Height - bottomMargin);
@@ -477,7 +477,7 @@ namespace WinFormsApp1
                 double minDB = -18;
                 double maxDB = 18;
 
-                Pen curvePen = new Pen(Color.Lime, 1);
+                using Pen curvePen = new Pen(Color.Lime, 1);
 
 
                 // Iterating to Count - 1 draws segments between neighbours. An empty or
@@ -514,9 +514,9 @@ namespace WinFormsApp1
                     g.DrawLine(curvePen, (float)x1, (float)y1, (float)x2, (float)y2);
                 }
 
-                Font font = new Font("Arial", 8);
+                using Font font = new Font("Arial", 8);
                 Brush brush = Brushes.White;
-                Pen gridPen = new Pen(Color.Gray);
+                using Pen gridPen = new Pen(Color.Gray);
 
                 // Líneas y etiquetas del eje X (frecuencia)
                 double[] freqLabels = { 100, 200, 500, 1000, 2000, 5000, 10000 };
@@ -541,7 +541,7 @@ namespace WinFormsApp1
                 // Líneas y etiquetas del eje Y (magnitud en dB)
                 double[] dbLabels = { -12, -6, 0, 6, 12 };
                 // Alpha 80 keeps the horizontal grid faint so it does not hide the curve.
-                Pen gridPen2 = new Pen(Color.FromArgb(80, 255, 255, 255)); // semitransparente blanco
+                using Pen gridPen2 = new Pen(Color.FromArgb(80, 255, 255, 255)); // semitransparente blanco
 
                 foreach (double dbVal in dbLabels)
                 {
@@ -566,7 +566,9 @@ namespace WinFormsApp1
                 g.DrawString("Magnitud (dB)", font, brush, 5, 5);
             }
 
+            Image anterior = pictureBoxRespuestas.Image;
             pictureBoxRespuestas.Image = bmp;
+            anterior?.Dispose();
         }
 
       
@@ -590,7 +592,7 @@ namespace WinFormsApp1
                 int graphWidth = pictureBox1BORRAR.Width - leftMargin - rightMargin;
                 int graphHeight = pictureBox1BORRAR.Height - topMargin - bottomMargin;
 
-                Pen axisPen = new Pen(Color.White, 1);
+                using Pen axisPen = new Pen(Color.White, 1);
 
                 // Eje Y (vertical)
                 g.DrawLine(axisPen, leftMargin, topMargin, leftMargin, pictureBox1BORRAR.Height - bottomMargin);
@@ -604,7 +606,7 @@ namespace WinFormsApp1
                 double minDB = -18;
                 double maxDB = 18;
 
-                Pen curvePen = new Pen(Color.Lime, 1);
+                using Pen curvePen = new Pen(Color.Lime, 1);
 
 
                 // Same neighbour-pair rule as dibuja3: a segment is drawn only when both ends lie
@@ -630,9 +632,9 @@ namespace WinFormsApp1
                     g.DrawLine(curvePen, (float)x1, (float)y1, (float)x2, (float)y2);
                 }
 
-                Font font = new Font("Arial", 8);
+                using Font font = new Font("Arial", 8);
                 Brush brush = Brushes.White;
-                Pen gridPen = new Pen(Color.Gray);
+                using Pen gridPen = new Pen(Color.Gray);
 
                 // Líneas y etiquetas del eje X (frecuencia)
                 double[] freqLabels = { 100, 200, 500, 1000, 2000, 5000, 10000 };
@@ -668,7 +670,9 @@ namespace WinFormsApp1
                 g.DrawString("Magnitud (dB)", font, brush, 5, 5);
             }
 
+            Image anterior = pictureBox1BORRAR.Image;
             pictureBox1BORRAR.Image = bmp;
+            anterior?.Dispose();
         }
     }
 }

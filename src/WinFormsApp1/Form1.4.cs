@@ -305,12 +305,12 @@ namespace WinFormsApp1
                 for (int m = 1; m < N / 2; m++)
             {
                 // Espectro simétrico por reflejo
-                Hfull[m + M] = System.Numerics.Complex.Conjugate(Hfull[M - m]);
+                Hfull[N - m] = System.Numerics.Complex.Conjugate(Hfull[m]);
             }
-            // Nyquist bin M is forced to 1 + 0j after the mirror loop. The loop never writes index
-            // M, because m + M starts at M + 1. Without this line the bin would keep its default
-            // value, 0 + 0j.
-            Hfull[M] = new System.Numerics.Complex(1.0, 0.0);
+            // Bin M (Nyquist for an even N) and its partner N - M (bin M + 1 for an odd N) are
+            // forced to 1 + 0j after the mirror loop, which writes neither. Without this line they
+            // would keep their default value, 0 + 0j.
+            Hfull[M] = Hfull[N - M] = new System.Numerics.Complex(1.0, 0.0);
 
 
             // 3) Nyquist:
@@ -474,12 +474,12 @@ namespace WinFormsApp1
                 for (int m = 1; m < N / 2; m++)
             {
                 // Espectro simétrico por reflejo
-                Hfull[m + M] = System.Numerics.Complex.Conjugate(Hfull[M - m]);
+                Hfull[N - m] = System.Numerics.Complex.Conjugate(Hfull[m]);
                
             }
-            // Nyquist bin M is forced to 1 + 0j after the mirror loop. The loop only fills indices
-            // M + 1 to N - 1.
-            Hfull[M] = new System.Numerics.Complex(1.0, 0.0);
+            // Bin M (Nyquist for an even N) and its partner N - M (bin M + 1 for an odd N) are
+            // forced to 1 + 0j after the mirror loop, which writes neither.
+            Hfull[M] = Hfull[N - M] = new System.Numerics.Complex(1.0, 0.0);
                 // 3) Nyquist:
                 // Para un espectro real, H(k=M) = 1 + 0j
                 // Evita la discontinuidad del valor 0 + 0i.  Simetrica
@@ -517,10 +517,10 @@ namespace WinFormsApp1
         /// </summary>
         public void GenerarFiltroFIRDesdeRespuesta(Respuesta r)
         {
-            //CREO H DE 256
+            //CREO H DE numTaps / 2
             int numTaps = numeroDeTapsGlobal;
 
-            int numPuntos = 256;
+            int numPuntos = numTaps / 2;
 
             System.Numerics.Complex[] H = new System.Numerics.Complex[numPuntos];
 
@@ -549,9 +549,8 @@ namespace WinFormsApp1
                     H[k] = new System.Numerics.Complex(0, 0);
                 }
             }
-            // Bin 1, not bin 0, is overwritten with unity gain and zero phase. This replaces
-            // whatever measurement sits at index 1.
-            H[1] = new System.Numerics.Complex(1, 0);
+            // DC (bin 0) is overwritten with unity gain and zero phase.
+            H[0] = new System.Numerics.Complex(1, 0);
 
             //CREO H CON SIMETRIA
 
@@ -568,11 +567,12 @@ namespace WinFormsApp1
             for (int k = 1; k < numTaps / 2; k++)
             {
                 // Espejo del espectro
-                Hfull[k + numPuntos] = System.Numerics.Complex.Conjugate(Hfull[numPuntos - k]);
+                Hfull[numTaps - k] = System.Numerics.Complex.Conjugate(Hfull[k]);
             }
 
-            // Haciendo el espejo necesito colocar a el espejo un 1 real positivo
-            Hfull[256] = new System.Numerics.Complex(1, 0);
+            // Haciendo el espejo necesito colocar a el espejo un 1 real positivo (y a su pareja,
+            // la siguiente con numTaps impar)
+            Hfull[numPuntos] = Hfull[numTaps - numPuntos] = new System.Numerics.Complex(1, 0);
 
 
 
@@ -618,7 +618,7 @@ namespace WinFormsApp1
                         foreach (var coef in h)
                         {
                             // Guardar solo los coeficientes reales
-                            writer.WriteLine(coef.Real.ToString("R"));  // "R" asegura precisión completa
+                            writer.WriteLine(coef.Real.ToString("R", System.Globalization.CultureInfo.InvariantCulture));  // "R" asegura precisión completa
                         }
                     }
 
@@ -626,7 +626,7 @@ namespace WinFormsApp1
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine("Error al guardar el archivo: " + ex.Message);
+                    MessageBox.Show("Error al guardar el archivo: " + ex.Message);
                 }
             }
         }
@@ -1137,10 +1137,11 @@ namespace WinFormsApp1
             for (int m = 1; m < N / 2; m++)
             {
                 // Espectro simétrico por reflejo
-                Hfull[m + M] = System.Numerics.Complex.Conjugate(Hfull[M - m]);
-                // This assignment to Nyquist bin M runs on every pass of the mirror loop. Only the
-                // final write matters, and it leaves Hfull[M] = 1 + 0j before the IDFT.
-                Hfull[M] = new System.Numerics.Complex(1.0, 0.0);
+                Hfull[N - m] = System.Numerics.Complex.Conjugate(Hfull[m]);
+                // This assignment to bin M (Nyquist for an even N) and its partner N - M (bin
+                // M + 1 for an odd N) runs on every pass of the mirror loop. Only the final write
+                // matters, and it leaves both at 1 + 0j before the IDFT.
+                Hfull[M] = Hfull[N - M] = new System.Numerics.Complex(1.0, 0.0);
             }
 
 

@@ -271,7 +271,7 @@ namespace WinFormsApp1
             
             XXX.Clear();
             XXX.Add(1);
-            for (int i = 1; i < half; i++)
+            for (int i = 1; i < 50; i++)
             { XXX.Add(1); }
             for (int i = 50; i < half; i++)
                 XXX.Add(0.1);
@@ -287,14 +287,14 @@ namespace WinFormsApp1
             // Generar la segunda mitad (espejo conjugado)
             for (int k = 1; k < N / 2; k++)
             {
-                // This mirror keeps the time signal real. For N = 512, k = 1 writes H[257] =
-                // conj(H[255]) and k = 255 writes H[511] = conj(H[1]). Index half is never written
+                // This mirror keeps the time signal real. For N = 512, k = 1 writes H[511] =
+                // conj(H[1]) and k = 255 writes H[257] = conj(H[255]). Index half is never written
                 // by this loop.
-                H[k + half] = Complex.Conjugate(H[half - k]);
+                H[N - k] = Complex.Conjugate(H[k]);
             }
 
-            // Nyquist (suponiendo N par)
-            H[half] = 1;
+            // Nyquist (y su pareja con N impar)
+            H[half] = H[N - half] = 1;
             var h = NaiveIDFT(H, N);
             var hCentered = new Complex[N];
             int shift = N / 2;
@@ -495,8 +495,8 @@ namespace WinFormsApp1
 
         /// <summary>
         /// Writes only the real part of each coefficient, one per line, in array order. Numbers use
-        /// the current culture's format. Cancelling the dialog writes nothing, and write errors go
-        /// only to the console.
+        /// the invariant culture's format (a dot for decimals). Cancelling the dialog writes
+        /// nothing, and write errors are shown in a message box.
         /// </summary>
         private static void SaveFIRCoefficients(Complex[] h)
         {
@@ -517,7 +517,7 @@ namespace WinFormsApp1
                     {
                         foreach (var coeff in h)
                         {
-                            writer.WriteLine(coeff.Real);
+                            writer.WriteLine(coeff.Real.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         }
                     }
 
@@ -525,7 +525,7 @@ namespace WinFormsApp1
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine($"Error al guardar el archivo: {ex.Message}");
+                    MessageBox.Show($"Error al guardar el archivo: {ex.Message}");
                 }
             }
         }
@@ -614,12 +614,12 @@ namespace WinFormsApp1
             // fs/4 es cerco y tiene espejo, el fs/2 queda en fs/2 .ambos [x]no van en espejo por eso el for es hasta N/2
             for (int i = 1; i < numTaps / 2; i++)
             {
-                // For 512 taps, i = 1 writes bin 257 from bin 255. Index customSize, the Nyquist
-                // bin, is left for the next assignment.
-                largeResponse[i + customSize] = Complex.Conjugate(largeResponse[customSize - i]);
+                // For 512 taps, i = 1 writes bin 511 from bin 1 and i = 255 bin 257 from bin 255.
+                // Index customSize, the Nyquist bin, is left for the next assignment.
+                largeResponse[numTaps - i] = Complex.Conjugate(largeResponse[i]);
             }
             // (positiva)
-            largeResponse[numTaps/2] = new Complex (1,0);
+            largeResponse[numTaps/2] = largeResponse[numTaps - numTaps/2] = new Complex (1,0);
 
             var coefficients = NaiveIDFT(largeResponse, numTaps);
 
@@ -674,10 +674,10 @@ namespace WinFormsApp1
 
             for (int i = 1; i < numTaps / 2; i++)
             {
-                largeResponse[i + customSize] = Complex.Conjugate(largeResponse[customSize - i]);
+                largeResponse[numTaps - i] = Complex.Conjugate(largeResponse[i]);
             }
 
-            largeResponse[customSize] = 1;
+            largeResponse[numTaps / 2] = largeResponse[numTaps - numTaps / 2] = 1;
 
 
             Fourier.Inverse(largeResponse, FourierOptions.Default);
@@ -759,15 +759,16 @@ namespace WinFormsApp1
             // Generar mitad negativa por simetría conjugada
             for (int i = H.Length; i < numTaps; i++)
             {
-                // The mirror uses numTaps - i - 1. For 512 taps, index 257 takes conj of index
-                // 254.
-                fullResponse[i] = Complex.Conjugate(fullResponse[numTaps - i - 1]);
+                // The mirror uses numTaps - i. For 512 taps, index 257 takes conj of index 255.
+                fullResponse[i] = Complex.Conjugate(fullResponse[numTaps - i]);
             }
 
             // IFFT explícita para obtener los coeficientes FIR
             var coefficients = NaiveIDFT(fullResponse, numTaps);
 
-
+            // Rotación circular de numTaps / 2: el impulso (tiempo cero) pasa al centro, bajo el
+            // máximo de la ventana.
+            coefficients = coefficients.Skip(numTaps / 2).Concat(coefficients.Take(numTaps / 2)).ToArray();
 
             // Ventana de Hamming
             for (int i = 0; i < numTaps; i++)
@@ -839,13 +840,13 @@ namespace WinFormsApp1
             // Generar mitad negativa por simetría conjugada
             for (int i = desiredTaps; i < numTaps; i++)
             {
-                fullResponse[i] = Complex.Conjugate(fullResponse[numTaps - i - 1]);
+                fullResponse[i] = Complex.Conjugate(fullResponse[numTaps - i]);
             }
 
-            // Aplicar IFFT para convertir el espectro en la respuesta al impulso
-            var h = NaiveIDFT(fullResponse, numTaps);
-
             OptimizeCoefficients(fullResponse, numTaps, LaFrecueciaDeSampleo);
+
+            // Aplicar IFFT para convertir el espectro (ya optimizado) en la respuesta al impulso
+            var h = NaiveIDFT(fullResponse, numTaps);
 
 
             // Guardar coeficientes en un archivo compatible con FIR Filter Plugin
@@ -856,7 +857,7 @@ namespace WinFormsApp1
 
         /// <summary>
         /// Modifies X_full in place. Each pass adds 0.01 times the difference between the target
-        /// spectrum and the inverse transform of X_full. It stops once the summed absolute real
+        /// spectrum and the forward transform of the inverse transform of X_full. It stops once the summed absolute real
         /// error drops below 1e-6, or after 1000 passes, each costing one O(N²) IDFT.
         /// </summary>
         public static void OptimizeCoefficients(Complex[] X_full, int numTaps, double fs)
@@ -869,7 +870,7 @@ namespace WinFormsApp1
             var X_target = new Complex[numTaps];
             for (int i = 0; i < numTaps; i++)
             {
-                double freq = i * fs / numTaps; // Frecuencia del bin
+                double freq = Math.Min(i, numTaps - i) * fs / numTaps; // Frecuencia del bin (y de su espejo)
                 if (freq >= 1000 && freq <= 2000)
                 {
                     X_target[i] = new Complex(1.0, 0); // Pasabanda con ganancia unitaria
@@ -885,6 +886,7 @@ namespace WinFormsApp1
             {
                 // Calcular la IFFT normalizada
                 var h = NaiveIDFT(X_full, numTaps);
+                MathNet.Numerics.IntegralTransforms.Fourier.Forward(h, MathNet.Numerics.IntegralTransforms.FourierOptions.Matlab);
 
                 // Calcular el error entre la FFT normalizada y el espectro objetivo
                 var error = new Complex[numTaps];
@@ -949,8 +951,8 @@ namespace WinFormsApp1
         }
 
         /// <summary>
-        /// customSize 256 and the fixed index 256 assume numTaps is 512. A larger tap count leaves
-        /// bins unset, and a smaller one indexes past the end.
+        /// customSize 256 assumes numTaps is 512. A larger tap count leaves bins above 255 at zero,
+        /// and one below 256 indexes past the end.
         /// </summary>
         private void button9_Click(object sender, EventArgs e)
         {
@@ -988,11 +990,11 @@ namespace WinFormsApp1
             // fs/4 es cerco y tiene espejo, el fs/2 queda en fs/2 .ambos [x]no van en espejo por eso el for es hasta N/2
             for (int i = 1; i < numTaps / 2; i++)
             {
-                largeResponse[i + customSize] = Complex.Conjugate(largeResponse[customSize - i]);
+                largeResponse[numTaps - i] = Complex.Conjugate(largeResponse[i]);
             }
 
-            // Index 256 is the Nyquist bin only when numTaps is 512.
-            largeResponse[256] =new Complex(1,0);
+            // Index numTaps / 2 is the Nyquist bin (with its partner for an odd numTaps).
+            largeResponse[numTaps / 2] = largeResponse[numTaps - numTaps / 2] =new Complex(1,0);
 
             var coefficients = NaiveIDFT(largeResponse, numTaps);
 
@@ -1073,10 +1075,10 @@ namespace WinFormsApp1
             // fs/4 es cerco y tiene espejo, el fs/2 queda en fs/2 .ambos [x]no van en espejo por eso el for es hasta N/2
             for (int i = 1; i < numTaps / 2; i++)
             {
-                largeResponse[i + customSize] = Complex.Conjugate(largeResponse[customSize - i]);
+                largeResponse[numTaps - i] = Complex.Conjugate(largeResponse[i]);
             }
 
-            largeResponse[256] = new Complex(1, 0);
+            largeResponse[numTaps / 2] = largeResponse[numTaps - numTaps / 2] = new Complex(1, 0);
 
             var coefficients = NaiveIDFT(largeResponse, numTaps);
 
@@ -1229,7 +1231,7 @@ namespace WinFormsApp1
             for (int i = 0; i < lines.Length; i++)
             {
                 string[] columnas = lines[i].Split('\t');
-                if (columnas.Length < 4)
+                if (columnas.Length < 3)
                     continue; // salta líneas vacías o incompletas
 
                 // Verificar si los valores de magnitud y fase son válidos (no son "*")

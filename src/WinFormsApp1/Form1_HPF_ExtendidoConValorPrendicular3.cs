@@ -14,10 +14,10 @@ namespace WinFormsApp1
             // desde HPF 
 
             // Interpolar la respuesta original
-            Respuesta RespuestaInterpolada = FirUtils.GenerarRespuestaInterpolada(r, 256 /* este parámetro define la resolución de la curva para el diseño del filtro */, LaFrecueciaDeSampleo);
+            Respuesta RespuestaInterpolada = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2 /* este parámetro define la resolución de la curva para el diseño del filtro */, LaFrecueciaDeSampleo);
 
             int N = numeroDeTapsGlobal;       // Número de taps
-            int NClaveSimetriaFir = 256;
+            int NClaveSimetriaFir = N / 2;
 
             Complex[] H = new Complex[NClaveSimetriaFir];
 
@@ -78,17 +78,14 @@ namespace WinFormsApp1
             for (int k = 0; k < NClaveSimetriaFir; k++)
                 Hcompleto[k] = H[k];
 
-            // Mirrors bins 1..N/2-1 as conjugates so the inverse DFT comes out real. It indexes
-            // from the fixed 256, so it only lines up when N is 512; a larger N reads below zero
-            // and a smaller one writes past the end.
+            // Mirrors bins 1..N/2-1 as conjugates so the inverse DFT comes out real.
             for (int k = 1; k < N / 2; k++)
-                Hcompleto[k + NClaveSimetriaFir] = Complex.Conjugate(Hcompleto[NClaveSimetriaFir - k]);
+                Hcompleto[N - k] = Complex.Conjugate(Hcompleto[k]);
 
 
-            // Overwrites the bin at index 256 with unity gain after the mirror loop, so that bin
-            // never holds a mirrored value. With N = 512 it is the midpoint bin; for any other tap
-            // count it is simply bin 256, and N below 257 throws.
-            Hcompleto[256] = new Complex(1, 0);
+            // Overwrites the midpoint bin N/2 and its partner N - N/2 (the same bin for an even N)
+            // with unity gain after the mirror loop, so they never hold a mirrored value.
+            Hcompleto[NClaveSimetriaFir] = Hcompleto[N - NClaveSimetriaFir] = new Complex(1, 0);
 
             Complex[] h = NaiveIDFTa(Hcompleto, N);
 
@@ -241,12 +238,12 @@ namespace WinFormsApp1
             // Conjugate mirror of the lower half, so the impulse response is real-valued. Bin 0 is
             // left unmirrored, as DC has no partner.
             for (int k = 1; k < N / 2; k++)
-                Hcompleto[k + NClaveSimetriaFir] = Complex.Conjugate(Hcompleto[NClaveSimetriaFir - k]);
+                Hcompleto[N - k] = Complex.Conjugate(Hcompleto[k]);
 
 
-            // Sets the midpoint bin N/2 to 1+0j after mirroring. With an odd N, N/2 rounds down
-            // and collides with bin NClaveSimetriaFir-1 of the copied half.
-            Hcompleto[N / 2] = new Complex(1, 0);
+            // Sets the midpoint bin N/2 and its partner N - N/2 (the same bin for an even N, the
+            // next one for an odd N) to 1+0j after mirroring.
+            Hcompleto[N / 2] = Hcompleto[N - N / 2] = new Complex(1, 0);
 
             Complex[] h = NaiveIDFTa(Hcompleto, N);
 

@@ -174,8 +174,9 @@ namespace WinFormsApp1.Tests
         {
             ui.Do(() => Get<ComboBox>("comboBox5").SelectedIndex = window);
             ui.Do(() => Get<ComboBox>("comboBoxTipoDeExportacion").SelectedIndex = type);
-            var path = Path.Combine(dir, $"fir-{window}-{type}.txt");
-            ui.Post(() => Get<Button>("button3").PerformClick());
+            var path = Path.Combine(dir, $"fir-{window}-{type}-{form.numeroDeTapsGlobal}.txt");
+            // Under a comma-decimal culture the file still has dot decimals.
+            ui.Post(() => { Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); Get<Button>("button3").PerformClick(); });
             ui.AnswerFileDialog(path);
             ui.Settle();
             return System.IO.File.ReadAllLines(path).Select(l => double.Parse(l, CultureInfo.InvariantCulture)).ToArray();
@@ -184,12 +185,17 @@ namespace WinFormsApp1.Tests
         /// <summary>The response of centred coefficients at bins 0..N/2 (the N/2 shift undone).</summary>
         static Complex[] Response(double[] h) =>
             Enumerable.Range(0, h.Length / 2 + 1).Select(k =>
-                (k % 2 == 0 ? 1 : -1) * h.Select((x, n) => x * Complex.Exp(new Complex(0, -2 * Math.PI * k * n / h.Length))).Aggregate(Complex.Add)).ToArray();
+                Complex.Exp(new Complex(0, -2 * Math.PI * k * (h.Length / 2) / h.Length)) * h.Select((x, n) => x * Complex.Exp(new Complex(0, -2 * Math.PI * k * n / h.Length))).Aggregate(Complex.Add)).ToArray();
 
         [Fact]
         public void Export_FIR_saves_the_windowed_correction_of_the_measurement()
         {
-            const int N = 64;
+            foreach (int N in new[] { 64, 63 })
+                ExportCorrection(N);
+        }
+
+        void ExportCorrection(int N)
+        {
             ui.Do(() => Get<NumericUpDown>("TAPS").Value = N);
             Import(0, File("flat.txt", "h1", "h2", "10\t20\t30\t1", "24000\t20\t30\t1"));
 
