@@ -66,9 +66,9 @@ namespace WinFormsApp1
 
             List<Complex> espectro = new List<Complex>();
 
-            // The slope is divided by fc, so the attenuation is linear in Hz away from fc rather
-            // than per octave.
-            double pendienteDB = pendienteDBPorOct / (Math.Log(2) * fc);
+            // The slope per octave divided by ln 2 is the slope per unit of natural log, so the
+            // attenuation grows per octave away from fc.
+            double pendienteDB = pendienteDBPorOct / Math.Log(2);
 
             for (int i = 0; i <= numTaps / 2; i++)
             {
@@ -77,11 +77,11 @@ namespace WinFormsApp1
 
                 if (esLPF)
                 {
-                    nivelDB = frecuencia <= fc ? 0.0 : -pendienteDB * (frecuencia - fc);
+                    nivelDB = frecuencia <= fc ? 0.0 : -pendienteDB * Math.Log(frecuencia / fc);
                 }
                 else
                 {
-                    nivelDB = frecuencia >= fc ? 0.0 : -pendienteDB * (fc - frecuencia);
+                    nivelDB = frecuencia >= fc ? 0.0 : -pendienteDB * Math.Log(fc / frecuencia);
                 }
 
                 // Clamping at -100 dB keeps the magnitude at or above 1e-5.
@@ -106,9 +106,8 @@ namespace WinFormsApp1
 
             List<Complex> espectro = new List<Complex>();
 
-            // Dividing by 40 gives K as the square root of the linear gain, so the peak magnitude
-            // is 10^(dB/40).
-            double K = Math.Pow(10.0, gananciaDB / 40.0);
+            // Dividing by 20 gives K as the linear gain, so the peak magnitude is 10^(dB/20).
+            double K = Math.Pow(10.0, gananciaDB / 20.0);
 
             double normalizedF0 = f0 / maxFrecuencia;
 
@@ -189,7 +188,7 @@ namespace WinFormsApp1
             double paso = fNyquist / (numPuntos - 1);
             double K = Math.Pow(10.0, gananciaDB / 20.0);
             // sigma is set so that the full width at half height of the Gaussian equals f0/Q.
-            double sigma = f0 / (Q * Math.Sqrt(2 * Math.Log(2)));
+            double sigma = f0 / (2 * Q * Math.Sqrt(2 * Math.Log(2)));
 
             for (int i = 0; i < numPuntos; i++)
             {

@@ -6,7 +6,7 @@ namespace WinFormsApp1
 {
     public partial class MuestraRespuestas : UserControl
     {
-        public List<Respuesta> Respuestas { get; set; }
+        public List<Respuesta> Respuestas { get; set; } = new List<Respuesta>();
 
         public MuestraRespuestas()
         {

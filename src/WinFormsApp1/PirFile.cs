@@ -76,6 +76,8 @@ namespace WinFormsApp1
 
                 // Leer texto del info
                 long bytesTexto = br.BaseStream.Length - br.BaseStream.Position;
+                if (pir.InfoSize < 0)
+                    throw new InvalidDataException("El tamaño del texto del archivo PIR no es válido.");
                 byte[] textBytes = br.ReadBytes((int)Math.Min(pir.InfoSize, bytesTexto));
                 pir.InfoText = System.Text.Encoding.ASCII.GetString(textBytes);
 
