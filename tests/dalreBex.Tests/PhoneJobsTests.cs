@@ -321,6 +321,8 @@ namespace dalreBex.Tests
             Assert.Equal(new[] { 0, 6000, 12000, 18000, 24000.0 }, response.Medicion.Select(p => p.Frecuencia));
             Assert.Equal(new[] { 0, 3, 6, 9, 12.0 }, response.Medicion.Select(p => p.MagnitudDB));
             Assert.Throws<ArgumentException>(() => service.GenerateFrequencyResponse(target, 1, 48000));
+            // Read in hertz, the 8 bins 6000 Hz apart of 4 taps get 0, 3, 6, 9 dB at 0, 22.5, 45, 67.5°, 0 at Nyquist: h[0] is their mean.
+            Assert.Equal((1 + 2 * Enumerable.Range(1, 3).Sum(k => Math.Pow(10, 3 * k / 20.0) * Math.Cos(k * Math.PI / 8))) / 8, service.GenerateImpulseResponse(response, 4)[0], 9);
 
             // A flat 0 dB, 0° response on 4 taps: a spectrum of ones on 8 bins but Nyquist, so δ[n] − (−1)ⁿ/8.
             var flat = new Respuesta();

@@ -40,12 +40,16 @@ namespace dalreBex.Services
             // Crear el espectro de frecuencia bidireccional para la IFFT (Fourier.Inverse)
             Complex[] spectrum = new Complex[fftSize];
             
+            // La respuesta en frecuencia llega hasta Nyquist (GenerateFrequencyResponse), así que su
+            // última frecuencia es la mitad de la frecuencia de muestreo en hercios.
+            double sampleRate = 2 * frequencyResponse.Medicion.LastOrDefault()?.Frecuencia ?? 0;
+
             // Llenar la primera mitad del espectro (DC hasta Nyquist)
             for (int i = 0; i < fftSize/2; i++)
             {
                 double freq = i * (1.0 / fftSize);
-                double magnitude = frequencyResponse.GetNivelEn(freq * 2 * Math.PI);
-                double phase = frequencyResponse.GetFaseEn(freq * 2 * Math.PI);
+                double magnitude = frequencyResponse.GetNivelEn(freq * sampleRate);
+                double phase = frequencyResponse.GetFaseEn(freq * sampleRate);
                 
                 // Convertir magnitud de dB a lineal para la FFT
                 double linearMagnitude = Math.Pow(10.0, magnitude / 20.0);
@@ -75,7 +79,8 @@ namespace dalreBex.Services
 
         public double[] ApplyWindow(double[] impulseResponse, WindowType windowType, double beta = 0.5)
         {
-            if (impulseResponse == null || impulseResponse.Length == 0)
+            // Una ventana de un solo punto vale 1, así que un único tap queda igual.
+            if (impulseResponse == null || impulseResponse.Length <= 1)
                 return impulseResponse;
 
             int n = impulseResponse.Length;

@@ -60,8 +60,8 @@ namespace dalreBex.Utils
             double deltaF = (sampleRate / 2.0) / (numTaps / 2);
             List<Complex> espectro = new List<Complex>();
 
-            // Convertir pendiente de dB/octava a dB/Hz para usar en la ecuación
-            double slope = pendienteDBPorOct / (Math.Log(2) * fc);
+            // Convertir pendiente de dB/octava a dB por unidad de logaritmo natural de la frecuencia
+            double slope = pendienteDBPorOct / Math.Log(2);
 
             // Crear la parte positiva del espectro
             for (int i = 0; i <= numTaps / 2; i++)
@@ -71,11 +71,11 @@ namespace dalreBex.Utils
 
                 if (esLPF)
                 {
-                    gananciaDB = frecuencia <= fc ? 0 : -slope * (frecuencia - fc);
+                    gananciaDB = frecuencia <= fc ? 0 : -slope * Math.Log(frecuencia / fc);
                 }
                 else
                 {
-                    gananciaDB = frecuencia >= fc ? 0 : -slope * (fc - frecuencia);
+                    gananciaDB = frecuencia >= fc ? 0 : -slope * Math.Log(fc / frecuencia);
                 }
 
                 // Limitar la atenuación máxima a -100 dB y convertir dB a magnitud lineal

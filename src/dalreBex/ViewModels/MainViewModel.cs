@@ -264,17 +264,17 @@ namespace dalreBex.ViewModels
             {
                 Hre[i] = Hre_half[i];
             }
-            // Fills bins HalfN+1..N-1 with the conjugates of bins HalfN-1..1, the Hermitian
-            // symmetry that makes the inverse DFT real. Example for N=8, HalfN=4: bin 5 gets
-            // conj(bin 3) and bin 7 gets conj(bin 1).
+            // Fills bins N-1 down to N-HalfN+1 with the conjugates of bins 1..HalfN-1, the
+            // Hermitian symmetry that makes the inverse DFT real. Example for N=8, HalfN=4: bin 5
+            // gets conj(bin 3) and bin 7 gets conj(bin 1).
             for (int i = 1; i < N / 2; i++)
             {
-                Hre[i + HalfN] = Complex.Conjugate(Hre[HalfN - i]);
+                Hre[N - i] = Complex.Conjugate(Hre[i]);
             }
-            // Sets bin HalfN (the Nyquist bin) to 1+0j, a real value, as a real inverse DFT needs.
-            // For even N the mirror loop above never writes this bin, so without this line it
-            // would stay at default zero.
-            Hre[HalfN] = new Complex(1, 0);
+            // Sets bin HalfN (the Nyquist bin for an even N) and its partner N-HalfN (bin HalfN+1
+            // for an odd N) to 1+0j, as a real inverse DFT needs. The mirror loop above never
+            // writes them, so without this line they would stay at default zero.
+            Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
             Complex[] h_intermediate = NativeIDFTa(Hre, N);
             Complex[] h = new Complex[N];
@@ -353,9 +353,9 @@ namespace dalreBex.ViewModels
             }
             for (int i = 1; i < N / 2; i++)
             {
-                Hre[i + HalfN] = Complex.Conjugate(Hre[HalfN - i]);
+                Hre[N - i] = Complex.Conjugate(Hre[i]);
             }
-            Hre[HalfN] = new Complex(1, 0);
+            Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
             Complex[] h_intermediate = NativeIDFTa(Hre, N);
             Complex[] h = new Complex[N];
@@ -448,9 +448,9 @@ namespace dalreBex.ViewModels
             }
             for (int i = 1; i < N / 2; i++)
             {
-                Hre[i + HalfN] = Complex.Conjugate(Hre[HalfN - i]);
+                Hre[N - i] = Complex.Conjugate(Hre[i]);
             }
-            Hre[HalfN] = new Complex(1, 0);
+            Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
             Complex[] h_intermediate = NativeIDFTa(Hre, N);
             Complex[] h = new Complex[N];
@@ -530,9 +530,9 @@ namespace dalreBex.ViewModels
                 }
                 for (int i = 1; i < N / 2; i++)
                 {
-                    Hre[i + HalfN] = Complex.Conjugate(Hre[HalfN - i]);
+                    Hre[N - i] = Complex.Conjugate(Hre[i]);
                 }
-                Hre[HalfN] = new Complex(1, 0);
+                Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
                 Complex[] h_intermediate = NativeIDFTa(Hre, N);
                 Complex[] h = new Complex[N];
