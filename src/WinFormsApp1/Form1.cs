@@ -857,8 +857,9 @@ namespace WinFormsApp1
 
         /// <summary>
         /// Modifies X_full in place. Each pass adds 0.01 times the difference between the target
-        /// spectrum and the forward transform of the inverse transform of X_full. It stops once the summed absolute real
-        /// error drops below 1e-6, or after 1000 passes, each costing one O(N²) IDFT.
+        /// spectrum and the forward transform of the inverse transform of X_full. It stops once
+        /// the summed absolute real error drops below 1e-6, or after 1000 passes, each costing one
+        /// O(N²) IDFT.
         /// </summary>
         public static void OptimizeCoefficients(Complex[] X_full, int numTaps, double fs)
         {
