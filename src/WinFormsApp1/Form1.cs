@@ -857,9 +857,8 @@ namespace WinFormsApp1
 
         /// <summary>
         /// Modifies X_full in place. Each pass adds 0.01 times the difference between the target
-        /// spectrum and the forward transform of the inverse transform of X_full. It stops once
-        /// the summed absolute real error drops below 1e-6, or after 1000 passes, each costing one
-        /// O(N²) IDFT.
+        /// spectrum and X_full (the forward transform of its own inverse transform). It stops once
+        /// the summed absolute real error drops below 1e-6, or after 1000 passes.
         /// </summary>
         public static void OptimizeCoefficients(Complex[] X_full, int numTaps, double fs)
         {
@@ -885,15 +884,11 @@ namespace WinFormsApp1
             // Iteraciones de optimización
             for (int iter = 0; iter < maxIterations; iter++)
             {
-                // Calcular la IFFT normalizada
-                var h = NaiveIDFT(X_full, numTaps);
-                MathNet.Numerics.IntegralTransforms.Fourier.Forward(h, MathNet.Numerics.IntegralTransforms.FourierOptions.Matlab);
-
-                // Calcular el error entre la FFT normalizada y el espectro objetivo
+                // Calcular el error entre el espectro (la FFT de su IFFT normalizada) y el objetivo
                 var error = new Complex[numTaps];
                 for (int i = 0; i < numTaps; i++)
                 {
-                    error[i] = X_target[i] - h[i];
+                    error[i] = X_target[i] - X_full[i];
                 }
 
                 // Calcular el error medio absoluto

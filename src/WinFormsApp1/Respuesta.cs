@@ -37,8 +37,7 @@ namespace WinFormsApp1
         }
         public void AgregarPunto(double frecuencia, double magnitudDB, double faseGrados) {
             // Se inserta en su lugar, así la lista sigue ordenada por frecuencia.
-            int indice = Medicion.FindIndex(p => p.Frecuencia > frecuencia);
-            Medicion.Insert(indice < 0 ? Medicion.Count : indice, new FreqMagPhase(frecuencia, magnitudDB, faseGrados));
+            Medicion.Insert(Medicion.FindLastIndex(p => p.Frecuencia <= frecuencia) + 1, new FreqMagPhase(frecuencia, magnitudDB, faseGrados));
         }
         // Método para interpolar linealmente la magnitud en la frecuencia freq
         public double GetNivelEn(double freq)
