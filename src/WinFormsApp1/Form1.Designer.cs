@@ -32,7 +32,7 @@ namespace WinFormsApp1
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.button15 = new System.Windows.Forms.Button();
 			this.button14 = new System.Windows.Forms.Button();
-			this.pictureBox1BORRAR = new System.Windows.Forms.PictureBox();
+			this.pictureBoxMagnitud = new System.Windows.Forms.PictureBox();
 			this.panel11 = new System.Windows.Forms.Panel();
 			this.panel4 = new System.Windows.Forms.Panel();
 			this.numericUpDownFreqMaxima = new System.Windows.Forms.NumericUpDown();
@@ -45,7 +45,7 @@ namespace WinFormsApp1
 			this.comboBoxTipoDeExportacion = new System.Windows.Forms.ComboBox();
 			this.label8 = new System.Windows.Forms.Label();
 			this.TAPS = new System.Windows.Forms.NumericUpDown();
-			this.numericupdaownFS = new System.Windows.Forms.NumericUpDown();
+			this.numericUpDownFS = new System.Windows.Forms.NumericUpDown();
 			this.label11 = new System.Windows.Forms.Label();
 			this.button34 = new System.Windows.Forms.Button();
 			this.comboBoxSoftwareEntrada = new System.Windows.Forms.ComboBox();
@@ -141,13 +141,13 @@ namespace WinFormsApp1
 			this.button19 = new System.Windows.Forms.Button();
 			this.panelDerecho = new System.Windows.Forms.Panel();
 			this.panel1.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1BORRAR)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxMagnitud)).BeginInit();
 			this.panel11.SuspendLayout();
 			this.panel4.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFreqMaxima)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFreqMinima)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.TAPS)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericupdaownFS)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFS)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nMaxMag)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nMinMag)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nMaxPhase)).BeginInit();
@@ -364,14 +364,14 @@ namespace WinFormsApp1
 			this.button14.Visible = false;
 			this.button14.Click += new System.EventHandler(this.button14_Click);
 			// 
-			// pictureBox1BORRAR
+			// pictureBoxMagnitud
 			// 
-			this.pictureBox1BORRAR.Location = new System.Drawing.Point(1760, 502);
-			this.pictureBox1BORRAR.Name = "pictureBox1BORRAR";
-			this.pictureBox1BORRAR.Size = new System.Drawing.Size(210, 110);
-			this.pictureBox1BORRAR.TabIndex = 37;
-			this.pictureBox1BORRAR.TabStop = false;
-			this.pictureBox1BORRAR.Visible = false;
+			this.pictureBoxMagnitud.Location = new System.Drawing.Point(1760, 502);
+			this.pictureBoxMagnitud.Name = "pictureBoxMagnitud";
+			this.pictureBoxMagnitud.Size = new System.Drawing.Size(210, 110);
+			this.pictureBoxMagnitud.TabIndex = 37;
+			this.pictureBoxMagnitud.TabStop = false;
+			this.pictureBoxMagnitud.Visible = false;
 			// 
 			// panel11
 			// 
@@ -379,7 +379,7 @@ namespace WinFormsApp1
 			this.panel11.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.panel11.Controls.Add(this.panel4);
 			this.panel11.Controls.Add(this.TAPS);
-			this.panel11.Controls.Add(this.numericupdaownFS);
+			this.panel11.Controls.Add(this.numericUpDownFS);
 			this.panel11.Controls.Add(this.label11);
 			this.panel11.Controls.Add(this.button34);
 			this.panel11.Controls.Add(this.comboBoxSoftwareEntrada);
@@ -538,7 +538,7 @@ namespace WinFormsApp1
 			this.comboBoxTipoDeExportacion.Size = new System.Drawing.Size(236, 40);
 			this.comboBoxTipoDeExportacion.TabIndex = 98;
 			this.comboBoxTipoDeExportacion.Text = "Mag+Phase";
-			this.comboBoxTipoDeExportacion.SelectedIndexChanged += new System.EventHandler(this.comboBoxTIpoDeExportacion_SelectedIndexChanged);
+			this.comboBoxTipoDeExportacion.SelectedIndexChanged += new System.EventHandler(this.comboBoxTipoDeExportacion_SelectedIndexChanged);
 			// 
 			// label8
 			// 
@@ -572,28 +572,28 @@ namespace WinFormsApp1
             0});
 			this.TAPS.ValueChanged += new System.EventHandler(this.TAPS_ValueChanged);
 			// 
-			// numericupdaownFS
+			// numericUpDownFS
 			// 
-			this.numericupdaownFS.Location = new System.Drawing.Point(606, 108);
-			this.numericupdaownFS.Maximum = new decimal(new int[] {
+			this.numericUpDownFS.Location = new System.Drawing.Point(606, 108);
+			this.numericUpDownFS.Maximum = new decimal(new int[] {
             1000000,
             0,
             0,
             0});
-			this.numericupdaownFS.Minimum = new decimal(new int[] {
+			this.numericUpDownFS.Minimum = new decimal(new int[] {
             10000000,
             0,
             0,
             -2147483648});
-			this.numericupdaownFS.Name = "numericupdaownFS";
-			this.numericupdaownFS.Size = new System.Drawing.Size(130, 39);
-			this.numericupdaownFS.TabIndex = 97;
-			this.numericupdaownFS.Value = new decimal(new int[] {
+			this.numericUpDownFS.Name = "numericUpDownFS";
+			this.numericUpDownFS.Size = new System.Drawing.Size(130, 39);
+			this.numericUpDownFS.TabIndex = 97;
+			this.numericUpDownFS.Value = new decimal(new int[] {
             48000,
             0,
             0,
             0});
-			this.numericupdaownFS.ValueChanged += new System.EventHandler(this.numericupdaownFS_ValueChanged);
+			this.numericUpDownFS.ValueChanged += new System.EventHandler(this.numericUpDownFS_ValueChanged);
 			// 
 			// label11
 			// 
@@ -1995,7 +1995,7 @@ namespace WinFormsApp1
 			this.Controls.Add(this.textBoxmag2);
 			this.Controls.Add(this.textboxfase2);
 			this.Controls.Add(this.textBoxFaseMemoria);
-			this.Controls.Add(this.pictureBox1BORRAR);
+			this.Controls.Add(this.pictureBoxMagnitud);
 			this.Controls.Add(this.textBoxFreq2);
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.pictureBoxRespuestas);
@@ -2007,7 +2007,7 @@ namespace WinFormsApp1
 			this.Text = "A FIR MATE";
 			this.Load += new System.EventHandler(this.Form1_Load);
 			this.panel1.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1BORRAR)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxMagnitud)).EndInit();
 			this.panel11.ResumeLayout(false);
 			this.panel11.PerformLayout();
 			this.panel4.ResumeLayout(false);
@@ -2015,7 +2015,7 @@ namespace WinFormsApp1
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFreqMaxima)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFreqMinima)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.TAPS)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericupdaownFS)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFS)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nMaxMag)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nMinMag)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nMaxPhase)).EndInit();

@@ -193,7 +193,7 @@ namespace WinFormsApp1
             Respuesta rInterp = new Respuesta();
             // The interpolated response is requested with N/2 points at the current sample rate.
             // Each entry k then lines up with DFT bin k of an N-point transform.
-            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecueciaDeSampleo);
+            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;
             int M = N / 2;
@@ -363,7 +363,7 @@ namespace WinFormsApp1
 
             // Ahora llama a la función que devuelve las N+1 muestras interpoladas:
             Respuesta rInterp = new Respuesta();
-            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecueciaDeSampleo);
+            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
 
 
             int N = numeroDeTapsGlobal;
@@ -755,10 +755,10 @@ namespace WinFormsApp1
 
             // The text boxes show the measured response at the cursor frequency, not the cursor's
             // Y position.
-            double mmgg = respuesta.GetNivelEn(frecuenciaMove);
-            textBoxmag2.Text = (Math.Round(mmgg * 10.0) / 10.0).ToString();
-            mmgg = respuesta.GetFaseEn(frecuenciaMove);
-            textboxfase2.Text = (Math.Round(mmgg * 10.0) / 10.0).ToString();
+            double valor = respuesta.GetNivelEn(frecuenciaMove);
+            textBoxmag2.Text = (Math.Round(valor * 10.0) / 10.0).ToString();
+            valor = respuesta.GetFaseEn(frecuenciaMove);
+            textboxfase2.Text = (Math.Round(valor * 10.0) / 10.0).ToString();
         }
 
         private void button18_Click(object sender, EventArgs e)
@@ -991,7 +991,7 @@ namespace WinFormsApp1
 
         private void button20_Click_1(object sender, EventArgs e)
         {
-            DFTdelImpulso3(LaFrecueciaDeSampleo);
+            DFTdelImpulso3(LaFrecuenciaDeSampleo);
         }
 
         private void muestraRespuestasFlotantes()
@@ -1036,7 +1036,7 @@ namespace WinFormsApp1
             Respuesta rInterp = new Respuesta();
             // The interpolated response has N/2 points, so each index k matches FFT bin k for this
             // sample rate.
-            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecueciaDeSampleo);
+            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;
             int M = N / 2;

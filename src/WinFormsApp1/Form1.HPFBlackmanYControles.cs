@@ -8,13 +8,13 @@ namespace WinFormsApp1
     public partial class Form1 : Form
     {
 
-        public void GenerarFiltroFIRDesdeRespuestaVENTANA_Kayser2arbitraria_HPF(Respuesta r)
+        public void GenerarFiltroFIRDesdeRespuestaVENTANA_Kaiser2arbitraria_HPF(Respuesta r)
         {
 
             // desde HPF 
 
             // Interpolar la respuesta original
-            Respuesta RespuestaInterpolada = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2 /* este parámetro define la resolución de la curva para el diseño del filtro */, LaFrecueciaDeSampleo);
+            Respuesta RespuestaInterpolada = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2 /* este parámetro define la resolución de la curva para el diseño del filtro */, LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;       // Número de taps
             int NClaveSimetriaFir = N / 2;
@@ -139,7 +139,7 @@ namespace WinFormsApp1
 
             Respuesta SegmentoDeRRespuestaParaProcesar = new Respuesta();
 
-            SegmentoDeRRespuestaParaProcesar = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2, LaFrecueciaDeSampleo);
+            SegmentoDeRRespuestaParaProcesar = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2, LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;
 
@@ -292,12 +292,12 @@ namespace WinFormsApp1
         private void button31_Click(object sender, EventArgs e)
         {
 
-            GenerarFiltroFIRDesdeRespuestaVENTANA_Kayser2arbitraria_HPF(respuesta);
+            GenerarFiltroFIRDesdeRespuestaVENTANA_Kaiser2arbitraria_HPF(respuesta);
         }
 
         private void button32_Click(object sender, EventArgs e)
         {
-            respuesta = FirUtils.GenerarRespuestaParametrico(256, LaFrecueciaDeSampleo, 1000, -6, 2);
+            respuesta = FirUtils.GenerarRespuestaParametrico(256, LaFrecuenciaDeSampleo, 1000, -6, 2);
 
             pictureBoxRespuestas.Invalidate();
         }
@@ -305,7 +305,7 @@ namespace WinFormsApp1
         private void button33_Click(object sender, EventArgs e)
         {
             bool minimaFase = true;
-            respuesta = FirUtils.GenerarRespuestaLPF_HPFFir(numeroDeTapsGlobal, LaFrecueciaDeSampleo, (double)numericUpDown_FRECUENCIA_corta_bajos_con_Pendiente.Value, (double)numericUpDownPendiente_hpf_PENDIENTE.Value, minimaFase);
+            respuesta = FirUtils.GenerarRespuestaLPF_HPFFir(numeroDeTapsGlobal, LaFrecuenciaDeSampleo, (double)numericUpDown_FRECUENCIA_corta_bajos_con_Pendiente.Value, (double)numericUpDownPendiente_hpf_PENDIENTE.Value, minimaFase);
             pictureBoxRespuestas.Invalidate();
         }
 
@@ -395,9 +395,9 @@ namespace WinFormsApp1
 
         }
 
-        private void numericupdaownFS_ValueChanged(object sender, EventArgs e)
+        private void numericUpDownFS_ValueChanged(object sender, EventArgs e)
         {
-            LaFrecueciaDeSampleo = Convert.ToDouble(numericupdaownFS.Value);
+            LaFrecuenciaDeSampleo = Convert.ToDouble(numericUpDownFS.Value);
         }
 
         private void TAPS_ValueChanged(object sender, EventArgs e)
@@ -445,7 +445,7 @@ namespace WinFormsApp1
 
         }
 
-        private void comboBoxTIpoDeExportacion_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxTipoDeExportacion_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }

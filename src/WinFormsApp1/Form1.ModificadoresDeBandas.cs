@@ -193,7 +193,7 @@ namespace WinFormsApp1
             // numeroDeTaps is 512.
             int numeroDeTaps = numeroDeTapsGlobal;
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
 
             // Espectro (0..255)
             System.Numerics.Complex[] espectroComplex = new System.Numerics.Complex[fftSizeMedio];
@@ -416,7 +416,7 @@ namespace WinFormsApp1
         {
             int numeroDeTaps = numeroDeTapsGlobal;
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
 
             System.Numerics.Complex[] espectroComplex = new System.Numerics.Complex[fftSizeMedio];
             
@@ -568,7 +568,7 @@ namespace WinFormsApp1
         {
             int numeroDeTaps = numeroDeTapsGlobal;
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
 
             // Mitad del espectro
             System.Numerics.Complex[] espectroComplex = new System.Numerics.Complex[fftSizeMedio];
@@ -721,7 +721,7 @@ namespace WinFormsApp1
         {
             int numeroDeTaps = numeroDeTapsGlobal;
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
             // This has the same structure as GeneraModificacionDe5Fases, with an explicit
             // magnitude of 1 set inside each loop.
             Complex[] espectroComplex = new Complex[fftSizeMedio];
@@ -881,7 +881,7 @@ namespace WinFormsApp1
             // The comment's 512 matches the hard-coded 256 half size below.
             int numeroDeTaps = numeroDeTapsGlobal;  // p, por ejemplo 512
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
 
             System.Numerics.Complex[] espectroComplex = new System.Numerics.Complex[fftSizeMedio];
 
@@ -977,11 +977,11 @@ namespace WinFormsApp1
         /// Copia de respaldo: modifica la fase en ±3 bins alrededor de la primera
         /// frecuencia, hace IDFT y guarda los coeficientes FIR.
         /// </summary>
-        private void RespaldoFunciona()
+        private void RespaldoModificaFaseBanda1()
         {
             int numeroDeTaps = numeroDeTapsGlobal;
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
 
             Complex[] espectroComplex = new Complex[fftSizeMedio];
 
@@ -1057,13 +1057,13 @@ namespace WinFormsApp1
 
         /// <summary>
         /// This variant uses fixed values: 1000 Hz, ±5 bins and -90°. It reads no controls except
-        /// through numeroDeTapsGlobal and LaFrecueciaDeSampleo.
+        /// through numeroDeTapsGlobal and LaFrecuenciaDeSampleo.
         /// </summary>
-        private void funcionaCuidar()
+        private void ModificaFaseEn1000Hz()
         {
             int numeroDeTaps = numeroDeTapsGlobal;
             int fftSizeMedio = 256;
-            double frecuenciaDeSampleo = LaFrecueciaDeSampleo;
+            double frecuenciaDeSampleo = LaFrecuenciaDeSampleo;
 
             Complex[] espectroComplex = new Complex[fftSizeMedio];
 

@@ -15,7 +15,7 @@ namespace WinFormsApp1
             // The hard-coded bins go up to 235, independent of tamano; the mirror point is
             // tamano / 2.
             int totalDatos = 256;
-            double fs = LaFrecueciaDeSampleo; 
+            double fs = LaFrecuenciaDeSampleo; 
             Complex[] dataComplex = new Complex[totalDatos];
             
             //magnitud flat
@@ -25,12 +25,6 @@ namespace WinFormsApp1
                 dataComplex[k] = new Complex(1, 0);
             }
 
-            int indiceInicioDeCorte = 20;
-      
-            while (indiceInicioDeCorte < totalDatos)
-            {
-                indiceInicioDeCorte++;
-            }
                 //relleno de fase con CERO  (SIMPLE IGUAL ZERO PHASE)
                 Complex[] data = new Complex[tamano];
 
@@ -309,13 +303,13 @@ namespace WinFormsApp1
         }
 
 
-        private void pruebaGPT1()
+        private void pruebaFaseCuadratica()
         {
             int totalTaps = numeroDeTapsGlobal;
             // This fixed 256 is the count of designed bins; the conjugate mirror point is
             // totalTaps / 2.
             int zeroPad = 256;        // tu relleno fijo
-            double fs = LaFrecueciaDeSampleo;
+            double fs = LaFrecuenciaDeSampleo;
 
             Complex[] respuesta = new Complex[zeroPad];
 
@@ -380,13 +374,13 @@ namespace WinFormsApp1
         }
         private void button12_Click_1(object sender, EventArgs e)
         {
-            pruebaGPT1();
+            pruebaFaseCuadratica();
         }
 
         private void button14_Click(object sender, EventArgs e)
         {
 
-            RespaldoFunciona();
+            RespaldoModificaFaseBanda1();
 
 
         }
@@ -397,11 +391,6 @@ namespace WinFormsApp1
             // redrawn here.
             respuesta.Medicion =
             AbrirYLeerArchivoSmaart();
-            int i = 0;
-            while (i < 10)
-            {
-                i++;
-            }
 
         }
         /// <summary>
@@ -574,12 +563,12 @@ namespace WinFormsApp1
       
 
         /// <summary>
-        /// Same plot as dibuja3 but targets pictureBox1BORRAR and draws only the dB ticks, without
+        /// Same plot as dibuja3 but targets pictureBoxMagnitud and draws only the dB ticks, without
         /// horizontal gridlines. Changes to the scale or margins need to be made in both methods.
         /// </summary>
         private void dibuja2(List<FreqMagPhase> puntos)
         {
-            Bitmap bmp = new Bitmap(pictureBox1BORRAR.Width, pictureBox1BORRAR.Height);
+            Bitmap bmp = new Bitmap(pictureBoxMagnitud.Width, pictureBoxMagnitud.Height);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.Black);
@@ -589,16 +578,16 @@ namespace WinFormsApp1
                 int topMargin = 20;
                 int bottomMargin = 40;
 
-                int graphWidth = pictureBox1BORRAR.Width - leftMargin - rightMargin;
-                int graphHeight = pictureBox1BORRAR.Height - topMargin - bottomMargin;
+                int graphWidth = pictureBoxMagnitud.Width - leftMargin - rightMargin;
+                int graphHeight = pictureBoxMagnitud.Height - topMargin - bottomMargin;
 
                 using Pen axisPen = new Pen(Color.White, 1);
 
                 // Eje Y (vertical)
-                g.DrawLine(axisPen, leftMargin, topMargin, leftMargin, pictureBox1BORRAR.Height - bottomMargin);
+                g.DrawLine(axisPen, leftMargin, topMargin, leftMargin, pictureBoxMagnitud.Height - bottomMargin);
                 // Eje X (horizontal)
-                g.DrawLine(axisPen, leftMargin, pictureBox1BORRAR.Height - bottomMargin,
-                    pictureBox1BORRAR.Width - rightMargin, pictureBox1BORRAR.Height - bottomMargin);
+                g.DrawLine(axisPen, leftMargin, pictureBoxMagnitud.Height - bottomMargin,
+                    pictureBoxMagnitud.Width - rightMargin, pictureBoxMagnitud.Height - bottomMargin);
 
                 // Escalas
                 double minFreq = 100;
@@ -643,11 +632,11 @@ namespace WinFormsApp1
                     if (f < minFreq || f > maxFreq) continue;
 
                     double x = leftMargin + (Math.Log10(f / minFreq) / Math.Log10(maxFreq / minFreq)) * graphWidth;
-                    g.DrawLine(gridPen, (float)x, pictureBox1BORRAR.Height - bottomMargin, (float)x, pictureBox1BORRAR.Height - bottomMargin + 5);
+                    g.DrawLine(gridPen, (float)x, pictureBoxMagnitud.Height - bottomMargin, (float)x, pictureBoxMagnitud.Height - bottomMargin + 5);
 
                     string label = f >= 1000 ? $"{f / 1000:0.#}k" : $"{f:0}";
                     SizeF labelSize = g.MeasureString(label, font);
-                    g.DrawString(label, font, brush, (float)(x - labelSize.Width / 2), pictureBox1BORRAR.Height - bottomMargin + 5);
+                    g.DrawString(label, font, brush, (float)(x - labelSize.Width / 2), pictureBoxMagnitud.Height - bottomMargin + 5);
                 }
 
                 // Líneas y etiquetas del eje Y (magnitud en dB)
@@ -670,8 +659,8 @@ namespace WinFormsApp1
                 g.DrawString("Magnitud (dB)", font, brush, 5, 5);
             }
 
-            Image anterior = pictureBox1BORRAR.Image;
-            pictureBox1BORRAR.Image = bmp;
+            Image anterior = pictureBoxMagnitud.Image;
+            pictureBoxMagnitud.Image = bmp;
             anterior?.Dispose();
         }
     }

@@ -45,7 +45,7 @@ namespace WinFormsApp1
         private Panel panel1;
         private Button button14;
         private Button button15;
-        private PictureBox pictureBox1BORRAR;
+        private PictureBox pictureBoxMagnitud;
         private Panel panel5;
         private Label label12;
         private Label label14;
@@ -140,7 +140,7 @@ namespace WinFormsApp1
         private Label label34;
         private Label label35;
         private NumericUpDown TAPS;
-        private NumericUpDown numericupdaownFS;
+        private NumericUpDown numericUpDownFS;
         private PictureBox pictureBoxIxvolixSaluda;
         private PictureBox pictureBox1;
         private Button button16;
@@ -162,7 +162,7 @@ namespace WinFormsApp1
         // Propiedad para numeroDeTaps
         public int numeroDeTapsGlobal { get; set; } = 512;
         public int numeroDeCoeficientes { get; set; } = 256;
-        public double LaFrecueciaDeSampleo { get; set; } = 48000;
+        public double LaFrecuenciaDeSampleo { get; set; } = 48000;
 
         public double FreqMinSeleccionada = 40.0;
         public double FreqMaxSeleccionada = 16000;
@@ -192,9 +192,9 @@ namespace WinFormsApp1
             // LicenseManager_LicenseValidated re-enables it.
             this.Enabled = false;
 
-            // impulso must hold numeroDeTapsGlobal entries before actualizarXXX runs, because that
-            // method writes into it by index and never adds. With 512 taps this is a 1 at index 0
-            // followed by 511 zeros.
+            // impulso must hold numeroDeTapsGlobal entries before actualizarImpulsoDesdeMagnitudes
+            // runs, because that method writes into it by index and never adds. With 512 taps this
+            // is a 1 at index 0 followed by 511 zeros.
             impulso.Add(1);
             for (int i = 1; i < numeroDeTapsGlobal; i++)
             {
@@ -204,7 +204,7 @@ namespace WinFormsApp1
 
             // This overwrites the unit impulse just built with the centred taps of the default
             // target response.
-            actualizarXXX();
+            actualizarImpulsoDesdeMagnitudes();
 
             //////////////////////////////////////////////
             if (Config.RevisarLicencia)
@@ -249,7 +249,7 @@ namespace WinFormsApp1
 
         List<double> impulso = new List<double>();
 
-        List<double> XXX = new List<double>();
+        List<double> magnitudesPorBin = new List<double>();
 
         List<double> Xf = new List<double>();
 
@@ -258,10 +258,10 @@ namespace WinFormsApp1
         List<Complex> XfComplejo =new List<Complex>();
 
         /// <summary>
-        /// Builds a Hermitian spectrum of N bins from XXX, inverse-transforms it and stores the
-        /// real part, centred, in impulso. It assumes N is even and impulso already has N entries.
+        /// Builds a Hermitian spectrum of N bins from magnitudesPorBin, inverse-transforms it and
+        /// stores the real part, centred, in impulso. It assumes impulso already has N entries.
         /// </summary>
-        public void  actualizarXXX()
+        public void  actualizarImpulsoDesdeMagnitudes()
         {
             int N = numeroDeTapsGlobal;
             // For N = 512, half = 256. Bins 0..255 hold DC and the positive frequencies, bin 256
@@ -269,19 +269,19 @@ namespace WinFormsApp1
             int half = numeroDeTapsGlobal / 2;
      
             
-            XXX.Clear();
-            XXX.Add(1);
+            magnitudesPorBin.Clear();
+            magnitudesPorBin.Add(1);
             for (int i = 1; i < 50; i++)
-            { XXX.Add(1); }
+            { magnitudesPorBin.Add(1); }
             for (int i = 50; i < half; i++)
-                XXX.Add(0.1);
+                magnitudesPorBin.Add(0.1);
 
             var H = new Complex[N];
             // Llenar la primera mitad (frecuencias positivas y DC)
             for (int k = 0; k < half; k++)
             {
-                // Only the first half entries of XXX are read here.
-                H[k] = (Complex)XXX[k];
+                // Only the first half entries of magnitudesPorBin are read here.
+                H[k] = magnitudesPorBin[k];
             }
 
             // Generar la segunda mitad (espejo conjugado)
@@ -326,7 +326,7 @@ namespace WinFormsApp1
         {
 
             int numTaps = numeroDeTapsGlobal;
-            double fs = LaFrecueciaDeSampleo;
+            double fs = LaFrecuenciaDeSampleo;
             double cutoff = Math.PI / 2; // 90° en radianes
 
             // Generar espectro ideal: pasa-todas (magnitud = 1)
@@ -540,7 +540,7 @@ namespace WinFormsApp1
         {
             int numTaps = numeroDeTapsGlobal;
             
-            double fs = LaFrecueciaDeSampleo;
+            double fs = LaFrecuenciaDeSampleo;
             double cutoff = Math.PI / 2; // 90° en radianes
 
             // Espectro con un único valor en DC
@@ -562,7 +562,7 @@ namespace WinFormsApp1
         private void button3_Click(object sender, EventArgs e)
         {
            int numTaps=  numeroDeTapsGlobal;
-            double fs =  LaFrecueciaDeSampleo; 
+            double fs =  LaFrecuenciaDeSampleo; 
             double cutoff = Math.PI / 2;
 
             var H = new Complex[numTaps];
@@ -586,7 +586,7 @@ namespace WinFormsApp1
             // customSize is the positive half, so for 512 taps it is 256 bins, each 93.75 Hz wide
             // at 48000 Hz.
             int customSize =  numeroDeTapsGlobal/2;       // Tamaño de tu vector personalizado
-            double fs = LaFrecueciaDeSampleo;              // Tasa de muestreo
+            double fs = LaFrecuenciaDeSampleo;              // Tasa de muestreo
 
             // Vector base
             var baseResponse = new Complex[customSize];
@@ -647,11 +647,11 @@ namespace WinFormsApp1
 
 
 
-        private void shit()
+        private void GeneraPlanoConBins4y5Atenuados()
         {
             int numTaps = numeroDeTapsGlobal;
             int customSize = 256;
-            double fs = LaFrecueciaDeSampleo;
+            double fs = LaFrecuenciaDeSampleo;
 
             var baseResponse = new Complex[customSize];
             for (int i = 0; i < customSize; i++)
@@ -717,7 +717,7 @@ namespace WinFormsApp1
         {
             // Parámetros
             int numTaps = numeroDeTapsGlobal;
-            double fs = LaFrecueciaDeSampleo;           // Tasa de muestreo (Hz)
+            double fs = LaFrecuenciaDeSampleo;           // Tasa de muestreo (Hz)
             // Cutoff and transition width are fixed in Hz. Bins more than 20 Hz below 1000 Hz are
             // 0, bins more than 20 Hz above are 1, and tanh blends the band between.
             double cutoff = 1000;          // Frecuencia de corte (Hz)
@@ -806,7 +806,7 @@ namespace WinFormsApp1
         {
             int numTaps = numeroDeTapsGlobal;
 
-            double fs = LaFrecueciaDeSampleo;           // Tasa de muestreo en Hz
+            double fs = LaFrecuenciaDeSampleo;           // Tasa de muestreo en Hz
             // Only 256 positive bins are built, and the band edges use the fs/numTaps spacing.
             int desiredTaps = 256;          // Número de taps deseado
 
@@ -843,7 +843,7 @@ namespace WinFormsApp1
                 fullResponse[i] = Complex.Conjugate(fullResponse[numTaps - i]);
             }
 
-            OptimizeCoefficients(fullResponse, numTaps, LaFrecueciaDeSampleo);
+            OptimizeCoefficients(fullResponse, numTaps, LaFrecuenciaDeSampleo);
 
             // Aplicar IFFT para convertir el espectro (ya optimizado) en la respuesta al impulso
             var h = NaiveIDFT(fullResponse, numTaps);
@@ -921,7 +921,7 @@ namespace WinFormsApp1
         private void button7_Click(object sender, EventArgs e)
         {
             int numTaps = numeroDeTapsGlobal; // Número de taps
-            double fs = LaFrecueciaDeSampleo;           // Tasa de muestreo en Hz
+            double fs = LaFrecuenciaDeSampleo;           // Tasa de muestreo en Hz
 
             var H = new Complex[numTaps];
             for (int i = 0; i < numTaps; i++)
@@ -955,7 +955,7 @@ namespace WinFormsApp1
             // Parámetros
             int numTaps = numeroDeTapsGlobal;
             int customSize = 256;       // Tamaño de tu vector personalizado (256)
-            double fs = LaFrecueciaDeSampleo;              // Tasa de muestreo
+            double fs = LaFrecuenciaDeSampleo;              // Tasa de muestreo
             var baseResponse = new Complex[customSize];
             for (int i = 0; i < customSize; i++)
             {
@@ -1040,7 +1040,7 @@ namespace WinFormsApp1
             // Parámetros
             int numTaps =   numeroDeTapsGlobal;
             int customSize = 256;       // Tamaño de tu vector personalizado (256)
-            double fs = LaFrecueciaDeSampleo;              // Tasa de muestreo
+            double fs = LaFrecuenciaDeSampleo;              // Tasa de muestreo
             var baseResponse = new Complex[customSize];
             for (int i = 0; i < customSize; i++)
             {

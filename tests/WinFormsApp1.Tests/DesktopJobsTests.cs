@@ -139,9 +139,9 @@ namespace WinFormsApp1.Tests
         public void The_form_settings_reach_the_generators()
         {
             ui.Do(() => Get<NumericUpDown>("TAPS").Value = 1024);
-            ui.Do(() => Get<NumericUpDown>("numericupdaownFS").Value = 44100);
+            ui.Do(() => Get<NumericUpDown>("numericUpDownFS").Value = 44100);
             Assert.Equal(1024, form.numeroDeTapsGlobal);
-            Assert.Equal(44100, form.LaFrecueciaDeSampleo);
+            Assert.Equal(44100, form.LaFrecuenciaDeSampleo);
 
             var windows = Get<ComboBox>("comboBox5");
             var expected = new[] { Config.FIR_HAMMING, Config.FIR_BLACKMAN, Config.FIR_KAISER, Config.FIR_SIN_VENTANA };

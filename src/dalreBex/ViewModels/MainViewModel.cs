@@ -192,7 +192,7 @@ namespace dalreBex.ViewModels
             
             // Any window name not listed here does nothing, with no message.
             switch (SelectedWindow) {
-                case "Rectangular": await GenerarFiltroFIRDesdeRespuesta2();
+                case "Rectangular": await GenerarRectangular();
                                     break;
                 case "Hamming": await GenerarHamming();
                                 break;
@@ -206,7 +206,7 @@ namespace dalreBex.ViewModels
 
         /// <summary>
         /// Same pipeline as the rectangular version, then a Hamming taper. Exceptions here have no
-        /// local handler, unlike GenerarFiltroFIRDesdeRespuesta2.
+        /// local handler, unlike GenerarRectangular.
         /// </summary>
         private async Task GenerarHamming()
         {
@@ -233,7 +233,7 @@ namespace dalreBex.ViewModels
                     if(i == 0)
                        r.Medicion[0].MagnitudDB = 0;
                     double magDb = r.Medicion[i].MagnitudDB; //medicion
-                    double phaseDeg = r.Medicion[i].FaseGrados; ;
+                    double phaseDeg = r.Medicion[i].FaseGrados;
                    
 
                     // Apply limits
@@ -244,12 +244,11 @@ namespace dalreBex.ViewModels
                     // inverse, the correction. A measured +6 dB becomes -6 dB, a linear gain of
                     // about 0.501.
                     magDb = -magDb;//importante
-                    var phaseDegLimitedL = -phaseDegLimited;
                     // Convert from dB to linear magnitude
                     double mag = Math.Pow(10.0, magDb / 20.0);
 
                     // Convert phase from degrees to radians
-                    double phaseRad = phaseDegLimitedL * Math.PI / 180.0;
+                    double phaseRad = -phaseDegLimited * Math.PI / 180.0;
 
                     Hre_half[i] = Complex.FromPolarCoordinates(mag, phaseRad);
                 }
@@ -276,7 +275,7 @@ namespace dalreBex.ViewModels
             // writes them, so without this line they would stay at default zero.
             Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
-            Complex[] h_intermediate = NativeIDFTa(Hre, N);
+            Complex[] h_intermediate = NaiveIDFT(Hre, N);
             Complex[] h = new Complex[N];
 
             // Rotates the circular result by N/2 so the main peak at index 0 moves to the center.
@@ -321,7 +320,7 @@ namespace dalreBex.ViewModels
                     if (i == 0)
                         r.Medicion[0].MagnitudDB = 0;
                     double magDb = r.Medicion[i].MagnitudDB; //medicion
-                    double phaseDeg = r.Medicion[i].FaseGrados; ;
+                    double phaseDeg = r.Medicion[i].FaseGrados;
 
 
                     // Apply limits
@@ -357,7 +356,7 @@ namespace dalreBex.ViewModels
             }
             Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
-            Complex[] h_intermediate = NativeIDFTa(Hre, N);
+            Complex[] h_intermediate = NaiveIDFT(Hre, N);
             Complex[] h = new Complex[N];
 
             int shift = N / 2;
@@ -416,7 +415,7 @@ namespace dalreBex.ViewModels
                     if (i == 0)
                         r.Medicion[0].MagnitudDB = 0;
                     double magDb = r.Medicion[i].MagnitudDB; //medicion
-                    double phaseDeg = r.Medicion[i].FaseGrados; ;
+                    double phaseDeg = r.Medicion[i].FaseGrados;
 
 
                     // Apply limits
@@ -452,7 +451,7 @@ namespace dalreBex.ViewModels
             }
             Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
-            Complex[] h_intermediate = NativeIDFTa(Hre, N);
+            Complex[] h_intermediate = NaiveIDFT(Hre, N);
             Complex[] h = new Complex[N];
 
             int shift = N / 2;
@@ -479,7 +478,7 @@ namespace dalreBex.ViewModels
         /// Rectangular case, with no taper after the shift. This path shows an alert and then
         /// rethrows.
         /// </summary>
-        private async Task GenerarFiltroFIRDesdeRespuesta2()
+        private async Task GenerarRectangular()
         {
             try
             {
@@ -534,7 +533,7 @@ namespace dalreBex.ViewModels
                 }
                 Hre[HalfN] = Hre[N - HalfN] = new Complex(1, 0);
 
-                Complex[] h_intermediate = NativeIDFTa(Hre, N);
+                Complex[] h_intermediate = NaiveIDFT(Hre, N);
                 Complex[] h = new Complex[N];
 
                 int shift = N / 2;
@@ -549,7 +548,7 @@ namespace dalreBex.ViewModels
             catch (System.Exception ex)
             {
                 await Shell.Current.DisplayAlert("Error", $"Error generating FIR filter: {ex.Message}", "OK");
-                Console.WriteLine($"Error in GenerarFiltroFIRDesdeRespuesta2: {ex}");
+                Console.WriteLine($"Error in GenerarRectangular: {ex}");
                 throw;
             }
         }
@@ -599,7 +598,7 @@ namespace dalreBex.ViewModels
         /// Direct O(N²) inverse DFT with a positive exponent and a 1/N scale. For N=1024 that is
         /// about a million complex multiply-adds.
         /// </summary>
-        private Complex[] NativeIDFTa(Complex[] X, int N)
+        private Complex[] NaiveIDFT(Complex[] X, int N)
         {
             // Threshold for near-zero values
             double epsilon = 1e-10;
