@@ -124,24 +124,24 @@ namespace WinFormsApp1
             foreach (var t in magTicks)
             {
                 double yTick = topLegend + (magMax - t) / (magMax - magMin) * height;
-                g.DrawLine(tickPen, (float)(leftLegend - 5), (float)yTick, (float)leftLegend, (float)yTick);
+                g.DrawLine(tickPen, leftLegend - 5, (float)yTick, leftLegend, (float)yTick);
                 string label = $"{t:0}";
                 SizeF size = g.MeasureString(label, font);
                 g.DrawString(label, font, textBrush, (float)(leftLegend - 5 - size.Width - 2),
                     (float)(yTick - size.Height / 2));
-                g.DrawLine(gridPen, (float)leftLegend, (float)yTick, (float)(leftLegend + width), (float)yTick);
+                g.DrawLine(gridPen, leftLegend, (float)yTick, leftLegend + width, (float)yTick);
             }
 
             double[] phaseTicks = { -180, -90, 0, 90, 180 };
             foreach (var t in phaseTicks)
             {
                 double yTick = topLegend + (phaseMax - t) / (phaseMax - phaseMin) * height;
-                g.DrawLine(tickPen, (float)rightX, (float)yTick, (float)(rightX + 5), (float)yTick);
+                g.DrawLine(tickPen, rightX, (float)yTick, rightX + 5, (float)yTick);
                 string label = $"{t:0}°";
                 SizeF size = g.MeasureString(label, font);
-                g.DrawString(label, font, Brushes.Orange, (float)(rightX + 7),
+                g.DrawString(label, font, Brushes.Orange, rightX + 7,
                     (float)(yTick - size.Height / 2));
-                g.DrawLine(gridPen, (float)leftLegend, (float)yTick, (float)(leftLegend + width), (float)yTick);
+                g.DrawLine(gridPen, leftLegend, (float)yTick, leftLegend + width, (float)yTick);
             }
 
             // === Títulos de ejes ===
@@ -190,10 +190,9 @@ namespace WinFormsApp1
 
 
             // Ahora llama a la función que devuelve las N+1 muestras interpoladas:
-            Respuesta rInterp = new Respuesta();
             // The interpolated response is requested with N/2 points at the current sample rate.
             // Each entry k then lines up with DFT bin k of an N-point transform.
-            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
+            Respuesta rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;
             int M = N / 2;
@@ -362,8 +361,7 @@ namespace WinFormsApp1
             int tipoExportacion = comboBoxTipoDeExportacion.SelectedIndex;
 
             // Ahora llama a la función que devuelve las N+1 muestras interpoladas:
-            Respuesta rInterp = new Respuesta();
-            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
+            Respuesta rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
 
 
             int N = numeroDeTapsGlobal;
@@ -882,11 +880,11 @@ namespace WinFormsApp1
             foreach (var t in magTicks)
             {
                 double yTick = topLegend + (magMax - t) / (magMax - magMin) * height;
-                g.DrawLine(tickPen, (float)(leftLegend - 5), (float)yTick, (float)leftLegend, (float)yTick);
+                g.DrawLine(tickPen, leftLegend - 5, (float)yTick, leftLegend, (float)yTick);
                 string label = $"{t:0}";
                 SizeF size = g.MeasureString(label, font);
                 g.DrawString(label, font, textBrush, (float)(leftLegend - 5 - size.Width - 2), (float)(yTick - size.Height / 2));
-                g.DrawLine(gridPen, (float)leftLegend, (float)yTick, (float)(leftLegend + width), (float)yTick); // línea horizontal difusa
+                g.DrawLine(gridPen, leftLegend, (float)yTick, leftLegend + width, (float)yTick); // línea horizontal difusa
             }
 
             g.DrawString("Magnitud (dB)", font, textBrush, 5, 5);
@@ -976,12 +974,12 @@ namespace WinFormsApp1
             foreach (var t in phaseTicks)
             {
                 double yTick = topLegend + (phaseMax - t) / (phaseMax - phaseMin) * height;
-                g.DrawLine(tickPen, (float)rightX, (float)yTick, (float)(rightX + 5), (float)yTick);
+                g.DrawLine(tickPen, rightX, (float)yTick, rightX + 5, (float)yTick);
 
                 string label = $"{t:0}°";
                 SizeF size = g.MeasureString(label, font);
-                g.DrawString(label, font, Brushes.Orange, (float)(rightX + 7), (float)(yTick - size.Height / 2));
-                g.DrawLine(gridPen, (float)leftLegend, (float)yTick, (float)(leftLegend + width), (float)yTick);
+                g.DrawString(label, font, Brushes.Orange, rightX + 7, (float)(yTick - size.Height / 2));
+                g.DrawLine(gridPen, leftLegend, (float)yTick, leftLegend + width, (float)yTick);
             }
 
           
@@ -1033,10 +1031,9 @@ namespace WinFormsApp1
             int tipoExportacion = comboBoxTipoDeExportacion.SelectedIndex;
 
             // Ahora llama a la función que devuelve las N+1 muestras interpoladas:
-            Respuesta rInterp = new Respuesta();
             // The interpolated response has N/2 points, so each index k matches FFT bin k for this
             // sample rate.
-            rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
+            Respuesta rInterp = FirUtils.GenerarRespuestaInterpolada(r, this.numeroDeTapsGlobal / 2, this.LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;
             int M = N / 2;

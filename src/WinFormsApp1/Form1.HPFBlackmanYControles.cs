@@ -137,9 +137,8 @@ namespace WinFormsApp1
             int seleccion = comboBoxTipoDeExportacion.SelectedIndex;
 
 
-            Respuesta SegmentoDeRRespuestaParaProcesar = new Respuesta();
 
-            SegmentoDeRRespuestaParaProcesar = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2, LaFrecuenciaDeSampleo);
+            Respuesta SegmentoDeRRespuestaParaProcesar = FirUtils.GenerarRespuestaInterpolada(r, numeroDeTapsGlobal / 2, LaFrecuenciaDeSampleo);
 
             int N = numeroDeTapsGlobal;
 

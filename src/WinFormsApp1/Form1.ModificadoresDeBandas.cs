@@ -162,7 +162,7 @@ namespace WinFormsApp1
         {
             // Bin spacing of a DFT of numTaps points. For example, fs = 48000 and numTaps = 512
             // give 93.75 Hz per bin, so 1000 Hz maps to round(10.67) = 11.
-            double freqStep = fs / (double)numTaps;
+            double freqStep = fs / numTaps;
             int index = (int)Math.Round(targetFreq / freqStep);
             // Only the top end is clamped. A negative targetFreq yields a negative index, which
             // the band loops skip through their j >= 0 test.
