@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WinFormsApp1.Tests
 {
-    /// <summary>D3 to D7: the main window's jobs, behind the licence check turned off in code.</summary>
+    /// <summary>The main window's jobs, behind the licence check turned off in code.</summary>
     public class DesktopJobsTests : IDisposable
     {
         readonly Ui ui = new Ui();

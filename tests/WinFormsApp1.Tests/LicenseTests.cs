@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WinFormsApp1.Tests
 {
-    /// <summary>D1 and D2: the licence check that keeps the main form disabled.</summary>
+    /// <summary>The licence check that keeps the main form disabled.</summary>
     public class LicenseTests
     {
         public LicenseTests()

@@ -24,7 +24,7 @@ using Xunit;
 
 namespace dalreBex.Tests
 {
-    /// <summary>P1 to P10, through the pages and view models the app's own services create.</summary>
+    /// <summary>The phone app's jobs, through the pages and view models its own services create.</summary>
     public class PhoneJobsTests
     {
         public PhoneJobsTests() => Phone.Skip();
